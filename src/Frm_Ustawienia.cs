@@ -1241,7 +1241,7 @@ namespace KomunikacjaZEDI
                     vrcParametr.Aktualizuj("KFZ", frtxtKatalogFakturaZapim.Text, vrcParametr.Pobierz("KFZ").Opis, true);
                     vrcParametr.Aktualizuj("KZ", frtxtKatalogZamowienie.Text, vrcParametr.Pobierz("KZ").Opis, true);
                     vrcParametr.Aktualizuj("GLND", frtxtGLNMiejscaDostawy.Text, vrcParametr.Pobierz("GLND").Opis, true);
-                    vrcParametr.Aktualizuj("BladTow", frbitBlednyTowar.Checked, vrcParametr.Pobierz("GLND").Opis, true);
+                    vrcParametr.Aktualizuj("BladTow", frbitBlednyTowar.Checked, vrcParametr.Pobierz("BladTow").Opis, true);
                     vrcParametr.Aktualizuj("ADFT", frtxtAdresFtp.Text, vrcParametr.Pobierz("ADFT").Opis, true);
                     vrcParametr.Aktualizuj("LOG", frtxtFtpLogin.Text, vrcParametr.Pobierz("LOG").Opis, true);
                     vrcParametr.Aktualizuj("HAS", frtxtFtpHaslo.Text, vrcParametr.Pobierz("HAS").Opis, true);

@@ -138,7 +138,7 @@ namespace KomunikacjaZEDI.Faktury
                         int vrlFormaPlatnosci = vrlParametryFaktur.FormaPlatnosci;
                         int vrlTypPlatnosci = vrlParametryFaktur.TypPlatnosci;
                         bool vrlDrukuj = vrlParametryFaktur.Drukuj;
-                        string vrlParamatry = vrlParametryFaktur.ParametryDrukowania;
+                        bool vrlParamatry = vrlParametryFaktur.ParametryDrukowania;
                         bool vrlCzySaZaznaczone = false;
 
                         // vrcDokNazwa is reset so that the report name uses the last invoice

@@ -1,0 +1,10 @@
+namespace elmeTia
+{
+    /// <summary>
+    /// Systemy InsERT, dla których wybierany jest podmiot (Cl_Wspolna.WybierzPodmiot).
+    /// </summary>
+    public enum InsertSystem
+    {
+        Subiekt
+    }
+}

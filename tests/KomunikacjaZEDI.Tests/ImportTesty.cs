@@ -1,0 +1,267 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using elmeTia;
+using elmeTia.Administracja;
+using KomunikacjaZEDI.Faktury;
+using Xunit;
+
+namespace KomunikacjaZEDI.Tests
+{
+    /// <summary>
+    /// "Importuj" of the invoice module: ticked EDI invoices become Subiekt documents through the Sfera
+    /// stand-in, on a fresh demo database, with folders KF and KFZ of their own.
+    /// </summary>
+    public class ImportTesty : IDisposable
+    {
+        private readonly BazaDemo vrcBaza = new BazaDemo();
+        private readonly string vrcKF = Srodowisko.NowyKatalog();
+        private readonly string vrcKFZ = Srodowisko.NowyKatalog();
+        private CultureInfo vrcKultura;
+        private int vrcWierszePo;
+
+        public ImportTesty()
+        {
+            Ui.Uruchom(() =>
+            {
+                Cl_Polecenie vrtPolecenie = new Cl_Polecenie(vrcBaza.CiagPolaczenia);
+                foreach (string vrdPlik in Cl_Wspolna.vrsPliki)
+                {
+                    vrtPolecenie.Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vrdPlik)), CommandType.Text, false);
+                }
+                Cl_Wspolna.vrsUzytkownikNazwa = "Szef";
+                Cl_Wspolna.vrsUzytkownikHaslo = "demo";
+                // The import reads "2.15" as "2,15": it runs on a Polish system, as the add-on's users do.
+                vrcKultura = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+            });
+            Parametry("KF", vrcKF, "KFZ", vrcKFZ, "SKUTEK", 2, "DokTyp", 0, "TypKon", 0, "BladTow", false, "DodKK", false);
+        }
+
+        public void Dispose()
+        {
+            Ui.Uruchom(() => Thread.CurrentThread.CurrentCulture = vrcKultura);
+            vrcBaza.Dispose();
+        }
+
+        private void Parametry(params object[] vrpPary)
+        {
+            Cl_Parametr vrtParametr = new Cl_Parametr();
+            vrtParametr.Zaladuj();
+            for (int i = 0; i < vrpPary.Length; i += 2)
+            {
+                vrtParametr.Aktualizuj((string)vrpPary[i], vrpPary[i + 1], vrtParametr.Pobierz((string)vrpPary[i]).Opis, true);
+            }
+        }
+
+        /// <summary>Puts an example invoice into KF, with one text replaced.</summary>
+        private void Faktura(string vrpPlik, string vrpCo = "", string vrpNaCo = "")
+        {
+            string vrtTresc = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dane", vrpPlik));
+            File.WriteAllText(Path.Combine(vrcKF, vrpPlik), vrpCo == "" ? vrtTresc : vrtTresc.Replace(vrpCo, vrpNaCo));
+        }
+
+        /// <summary>
+        /// Opens the invoice module, ticks every listed invoice and presses "Importuj", answering the
+        /// dialogs in order. Keeps the number of invoices listed afterwards.
+        /// </summary>
+        private void Importuj(params Func<Form, bool>[] vrpKroki)
+        {
+            Ui.Uruchom(() =>
+            {
+                using (Form vrtOkno = new Form())
+                {
+                    UC_Faktura vrtModul = new UC_Faktura { Dock = DockStyle.Fill };
+                    vrtOkno.Controls.Add(vrtModul);
+                    vrtOkno.Show();
+                    Application.DoEvents();
+                    BindingSource vrtLista = (BindingSource)Odpowiedzi.Kontrolki(vrtModul).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource;
+                    Assert.NotEqual(0, vrtLista.Count);
+                    foreach (DataRowView vrdWiersz in vrtLista)
+                    {
+                        vrdWiersz.Row["importuj"] = true;
+                    }
+                    using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(vrpKroki))
+                    {
+                        Odpowiedzi.Kontrolki(vrtModul).OfType<ToolStrip>().SelectMany(p => p.Items.Cast<ToolStripItem>())
+                            .Single(e => e.Text == "Importuj").PerformClick();
+                        Assert.Empty(vrtOdpowiedzi.Nieoczekiwane);
+                        Assert.Equal(0, vrtOdpowiedzi.Pozostale);
+                    }
+                    vrcWierszePo = vrtLista.Count;
+                }
+            });
+        }
+
+        /// <summary>A dialog step: checks that the window says the text, then presses the button.</summary>
+        private static Func<Form, bool> Okno(string vrpTekst, string vrpPrzycisk)
+        {
+            return f =>
+            {
+                Assert.Contains(vrpTekst, Odpowiedzi.Tekst(f));
+                return Odpowiedzi.Nacisnij(f, vrpPrzycisk);
+            };
+        }
+
+        private DataTable Tabela(string vrpSql)
+        {
+            DataTable vrtTabela = new DataTable();
+            using (SqlDataAdapter vrtAdapter = new SqlDataAdapter(vrpSql, vrcBaza.CiagPolaczenia))
+            {
+                vrtAdapter.Fill(vrtTabela);
+            }
+            return vrtTabela;
+        }
+
+        /// <summary>Documents the import added (the demo data has dok_Id 1..4).</summary>
+        private DataTable NoweDokumenty()
+        {
+            return Tabela("SELECT * FROM dok__Dokument WHERE dok_Id > 4 ORDER BY dok_Id");
+        }
+
+        private string Raport(string vrpNumer)
+        {
+            return File.ReadAllText(Path.Combine(vrcKF, "Raport_Importu_" + vrpNumer + ".log"), System.Text.Encoding.GetEncoding(1250));
+        }
+
+        [Fact]
+        public void Importuj_FakturaStajeSieDokumentemFZ()
+        {
+            Faktura("FV_101_2024.xml");
+
+            Importuj(Okno("Parametry faktur", "OK"), Okno("Zakończono import faktur.", "OK"));
+
+            DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
+            Assert.Equal(1, vrtDokument["dok_Typ"]);
+            Assert.Equal("FZ 2/2024", vrtDokument["dok_NrPelny"]);
+            Assert.Equal("FV 101/2024", vrtDokument["dok_NrPelnyOryg"]);
+            Assert.Equal(new DateTime(2024, 5, 21), vrtDokument["dok_DataWyst"]);
+            Assert.Equal(1, vrtDokument["dok_PlatnikId"]);
+            Assert.Equal(2, vrtDokument["dok_Status"]);
+            Assert.Equal(473.55m, vrtDokument["dok_WartBrutto"]);
+            Assert.Equal(473.55m, vrtDokument["dok_KwGotowka"]);
+            DataTable vrtPozycje = Tabela("SELECT ob_TowId, ob_Ilosc, ob_CenaNetto FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp");
+            Assert.Equal(new object[] { 1, 100m, 2.15m, 3, 20m, 8.50m }, vrtPozycje.Rows.Cast<DataRow>().SelectMany(w => w.ItemArray));
+            Assert.True(File.Exists(Path.Combine(vrcKFZ, "FV_101_2024.xml")));
+            Assert.False(File.Exists(Path.Combine(vrcKF, "FV_101_2024.xml")));
+            string vrtRaport = Raport("FV 101_2024");
+            Assert.Contains("różni się od ostatniej ceny zakupu. Poprzednia cena: 2,10. Obecna cena: 2,15", vrtRaport);
+            Assert.Contains("Zaimportowano fakturę o numerze FV 101/2024.", vrtRaport);
+            Assert.Equal(0, vrcWierszePo);
+        }
+
+        [Fact]
+        public void NieznanyDostawca_FakturaPominieta()
+        {
+            Faktura("FV_101_2024.xml", "525-123-45-60", "999-999-99-99");
+
+            Importuj(Okno("Parametry faktur", "OK"), Okno("Nie odnaleziono kontrahenta o numerze NIP: 999-999-99-99.", "OK"),
+                Okno("Zakończono import faktur.", "OK"));
+
+            Assert.Equal(0, NoweDokumenty().Rows.Count);
+            Assert.True(File.Exists(Path.Combine(vrcKF, "FV_101_2024.xml")));
+            Assert.Contains("Nie odnaleziono kontrahenta o numerze NIP: 999-999-99-99.", Raport("FV 101_2024"));
+            Assert.Equal(1, vrcWierszePo);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ZablokowanyTowar_BladDokumentZapisanyTylkoPrzyBladTow(bool vrpBladTow)
+        {
+            Parametry("BladTow", vrpBladTow);
+            Faktura("FV_101_2024.xml", "5901234100038", "5901234100045");
+
+            if (vrpBladTow)
+            {
+                Importuj(Okno("Parametry faktur", "OK"), Okno("Podczas importu pojawiły się błędy.", "OK"));
+            }
+            else
+            {
+                Importuj(Okno("Parametry faktur", "OK"), Okno("Faktura o numerze FV 101/2024 nie została zaimportowana z powodu błędów.", "OK"),
+                    Okno("Podczas importu pojawiły się błędy.", "OK"));
+            }
+
+            DataTable vrtDokumenty = NoweDokumenty();
+            Assert.Equal(vrpBladTow ? 1 : 0, vrtDokumenty.Rows.Count);
+            Assert.Equal(vrpBladTow, File.Exists(Path.Combine(vrcKFZ, "FV_101_2024.xml")));
+            string vrtRaport = Raport("FV 101_2024");
+            Assert.Contains("Towar o Kodzie EAN: 5901234100045(Gniazdo podwójne białe) został zablokowany (linia 2).", vrtRaport);
+            if (vrpBladTow)
+            {
+                Assert.Equal(new object[] { 1 }, Tabela("SELECT ob_TowId FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokumenty.Rows[0]["dok_Id"]).Rows.Cast<DataRow>().Select(w => w[0]));
+                Assert.Contains("Zaimportowano fakturę o numerze FV 101/2024 z błędami.", vrtRaport);
+            }
+        }
+
+        [Theory]
+        [InlineData("Tak")]
+        [InlineData("Nie")]
+        public void PowtorzonyNumerOryginalny_PytaPrzedImportem(string vrpPrzerwac)
+        {
+            Faktura("FV_101_2024.xml", "FV 101/2024", "FV 345/05/2024");
+
+            Importuj(Okno("Parametry faktur", "OK"),
+                Okno("W bazie danych znajduje się już dokument o numerze oryginalnym: FV 345/05/2024. Czy przerwać import?", vrpPrzerwac),
+                Okno(vrpPrzerwac == "Tak" ? "Podczas importu pojawiły się błędy." : "Zakończono import faktur.", "OK"));
+
+            Assert.Equal(vrpPrzerwac == "Tak" ? 0 : 1, NoweDokumenty().Rows.Count);
+            Assert.Contains(vrpPrzerwac == "Tak" ? "Przerwano import dokumentu o numerze FV 345/05/2024" : "Został zaimportowany ponownie.",
+                Raport("FV 345_05_2024"));
+        }
+
+        [Fact]
+        public void PZvDostawcaPoRegonie()
+        {
+            Parametry("DokTyp", 1, "TypKon", 1);
+            Faktura("FV_101_2024.xml");
+
+            Importuj(Okno("Parametry faktur", "OK"), Okno("Zakończono import faktur.", "OK"));
+
+            DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
+            Assert.Equal(10, vrtDokument["dok_Typ"]);
+            Assert.Equal("PZ 1/2024", vrtDokument["dok_NrPelny"]);
+            Assert.Equal(1, vrtDokument["dok_PlatnikId"]);
+            Assert.Equal(1, vrtDokument["dok_OdbiorcaId"]);
+            Assert.Equal(2, Tabela("SELECT ob_Id FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"]).Rows.Count);
+        }
+
+        [Theory]
+        [InlineData("Zapisz")]
+        [InlineData("Zamknij")]
+        public void NieznanyKod_NowyTowarZKartyTowaru(string vrpKarta)
+        {
+            Parametry("DodKK", true);
+            Faktura("FV_55_2024.xml");
+
+            if (vrpKarta == "Zapisz")
+            {
+                Importuj(Okno("Parametry faktur", "OK"), Okno("Towar o kodzie EAN \"5908888000011\" (Lampa sufitowa LED 18W) nie istnieje.", "Tak"),
+                    Okno("Wybór towaru - Lampa sufitowa LED 18W EAN: 5908888000011", "Nowy towar"), Okno("OP-LS18", "Zapisz"),
+                    Okno("Zakończono import faktur.", "OK"));
+            }
+            else
+            {
+                Importuj(Okno("Parametry faktur", "OK"), Okno("nie istnieje.", "Tak"), Okno("Wybór towaru", "Nowy towar"), Okno("OP-LS18", "Zamknij"),
+                    Okno("Anulowano dodawanie towaru.", "OK"), Okno("nie została zaimportowana z powodu błędów.", "OK"),
+                    Okno("Podczas importu pojawiły się błędy.", "OK"));
+            }
+
+            DataTable vrtNowe = Tabela("SELECT tw_Id, tw_Symbol, tw_Nazwa, tw_CenaZakupu FROM tw__Towar WHERE tw_PodstKodKresk = '5908888000011'");
+            Assert.Equal(vrpKarta == "Zapisz" ? 1 : 0, vrtNowe.Rows.Count);
+            if (vrpKarta == "Zapisz")
+            {
+                Assert.Equal(new object[] { 6, "OP-LS18", "Lampa sufitowa LED 18W", 45m }, vrtNowe.Rows[0].ItemArray);
+                DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
+                Assert.Equal(2, vrtDokument["dok_PlatnikId"]);
+                Assert.Equal(new object[] { 3, 10m, 6, 5m },
+                    Tabela("SELECT ob_TowId, ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp").Rows.Cast<DataRow>().SelectMany(w => w.ItemArray));
+            }
+        }
+    }
+}
