@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 dotnet build stubs/SqlServer/SqlServer.csproj -nologo -v q
 dotnet build tests/KomunikacjaZEDI.Tests/KomunikacjaZEDI.Tests.csproj -nologo -v q
 out=tests/KomunikacjaZEDI.Tests/bin/Debug/net48
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=pl_PL.UTF-8
 set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/KomunikacjaZEDI.Tests.dll" -noshadow -parallel none "$@" | tee /tmp/zedi-testy.log
 rc=${PIPESTATUS[0]}

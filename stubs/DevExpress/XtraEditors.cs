@@ -517,8 +517,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>Sizes itself to its text, as the labels of the forms expect.</summary>
     public class LabelControl : Label
     {
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 

@@ -72,6 +72,14 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
+            // A BindingSource still being initialized does not know its columns yet: build once it does.
+            ISupportInitializeNotification vrtZrodlo = vrcZrodlo as ISupportInitializeNotification;
+            if (vrtZrodlo != null && !vrtZrodlo.IsInitialized)
+            {
+                vrtZrodlo.Initialized -= Zrodlo_Initialized;
+                vrtZrodlo.Initialized += Zrodlo_Initialized;
+                return;
+            }
             vrcSiatka.DataSource = null;
             vrcSiatka.Columns.Clear();
             PropertyDescriptorCollection vrtPola = Pola();
@@ -92,6 +100,12 @@ namespace DevExpress.XtraGrid
             }
             vrcSiatka.DataMember = vrcCzlonek;
             vrcSiatka.DataSource = vrcZrodlo;
+        }
+
+        private void Zrodlo_Initialized(object sender, EventArgs e)
+        {
+            ((ISupportInitializeNotification)sender).Initialized -= Zrodlo_Initialized;
+            Zbuduj();
         }
 
         private PropertyDescriptorCollection Pola()
@@ -151,7 +165,7 @@ namespace DevExpress.XtraGrid
                 // Raised after the creation now under way ends, so the container's own Load comes first.
                 BeginInvoke(new MethodInvoker(() =>
                 {
-                    if (Load != null)
+                    if (Load != null && !IsDisposed)
                     {
                         Load(this, EventArgs.Empty);
                     }

@@ -1,10 +1,9 @@
 // Stands in for Microsoft SQL Server (TDS front end over SQLite): one client connection - PRELOGIN, LOGIN7,
-// SQL batches, RPC (sp_executesql and procedures by name), transaction manager requests and ATTENTION.
+// SQL batches, RPC (sp_executesql and procedures by name) and ATTENTION.
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.Data.Sqlite;
 
 namespace SqlServer;
 
@@ -17,7 +16,6 @@ class Sesja
     readonly TdsStrumien vrcS;
     readonly Silnik vrcSilnik;
     string vrcBazaLogowania;
-    long vrcTransakcja;
 
     public Sesja(TcpClient vrpKlient, Ustawienia vrpUst)
     {
@@ -34,7 +32,7 @@ class Sesja
             {
                 var d = vrcS.Czytaj(out byte vrlTyp, out byte vrlStatus);
                 if (d == null) return;
-                if ((vrlStatus & 0x08) != 0 && vrcBazaLogowania != null && vrcSilnik.Baza != vrcBazaLogowania) vrcSilnik.Otworz(vrcBazaLogowania);
+                if ((vrlStatus & 0x18) != 0 && vrcBazaLogowania != null && vrcSilnik.Baza != vrcBazaLogowania) vrcSilnik.Otworz(vrcBazaLogowania);
                 var w = new TdsPisarz();
                 switch (vrlTyp)
                 {
@@ -48,10 +46,9 @@ class Sesja
                         {
                             if (vrlTyp == 0x01) vrcSilnik.Partia(Encoding.Unicode.GetString(d, (int)r.BaseStream.Position, d.Length - (int)r.BaseStream.Position), Zmienne(), w, 0);
                             else if (vrlTyp == 0x03) Rpc(r, w);
-                            else if (vrlTyp == 0x0E) Transakcja(r, w);
                             w.Koniec(0xFD, 0, 0, 0);
                         }
-                        catch (Exception e) when (e is BladSql or SqliteException or FormatException or InvalidCastException or OverflowException or NotSupportedException)
+                        catch (Exception e)
                         {
                             w.Blad(e is BladSql b ? b.Numer : Numer(e.Message), 16, Tresc(e));
                             w.Koniec(0xFD, 0x02, 0, 0);
@@ -61,7 +58,7 @@ class Sesja
                 vrcS.Wyslij(w.Bufor.ToArray());
             }
         }
-        catch (IOException) { }
+        catch (Exception e) { if (e is not IOException) Console.Error.WriteLine(e); }
         finally { vrcSilnik.Dispose(); vrcKlient.Close(); }
     }
 
@@ -105,19 +102,6 @@ class Sesja
         return true;
     }
 
-    /// <summary>Transaction manager request: begin (5), commit (7), rollback (8).</summary>
-    void Transakcja(BinaryReader r, TdsPisarz w)
-    {
-        var vrlId = BitConverter.GetBytes(vrcTransakcja);
-        switch (r.ReadUInt16())
-        {
-            case 5: vrcSilnik.Transakcja("BEGIN"); vrlId = BitConverter.GetBytes(++vrcTransakcja); w.ZmianaSrodowiska(8, vrlId, Array.Empty<byte>()); break;
-            case 7: vrcSilnik.Transakcja("COMMIT"); w.ZmianaSrodowiska(9, Array.Empty<byte>(), vrlId); break;
-            case 8: vrcSilnik.Transakcja("ROLLBACK"); w.ZmianaSrodowiska(10, Array.Empty<byte>(), vrlId); break;
-            default: throw new NotSupportedException("Transaction request not supported.");
-        }
-    }
-
     /// <summary>RPC: sp_executesql (proc id 10) or a procedure by name; its parameters come typed.</summary>
     void Rpc(BinaryReader r, TdsPisarz w)
     {
@@ -130,15 +114,12 @@ class Sesja
         {
             string vrlP = Encoding.Unicode.GetString(r.ReadBytes(r.ReadByte() * 2));
             r.ReadByte();
-            vrlArg.Add((vrlP.Length > 0 ? vrlP : null, Wartosc(r)));
+            vrlArg.Add((vrlP, Wartosc(r)));
         }
-        if (vrlId == 10 || vrlNazwa != null && vrlNazwa.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase))
-        {
-            var zm = Zmienne();
-            foreach (var a in vrlArg.Skip(2)) zm[a.Nazwa] = a.Wartosc;
-            vrcSilnik.Partia((string)vrlArg[0].Wartosc, zm, w, 1);
-        }
-        else if (vrlNazwa != null) vrcSilnik.Wywolaj(vrlNazwa.Replace("[", "").Replace("]", "").Split('.')[^1], vrlArg, w, 1);
+        var zm = Zmienne();
+        foreach (var a in vrlArg.Where(a => a.Nazwa.Length > 0)) zm[a.Nazwa] = a.Wartosc;
+        if (vrlId == 10) vrcSilnik.Partia((string)vrlArg[0].Wartosc, zm, w, 1);
+        else if (vrlNazwa != null) vrcSilnik.Wywolaj(vrlNazwa.Replace("[", "").Replace("]", "").Split('.')[^1], zm, w);
         else throw new NotSupportedException($"RPC procedure id {vrlId} is not supported.");
         w.StatusPowrotu(0);
         w.Koniec(0xFE, 0x01, 0, 0);
@@ -151,15 +132,9 @@ class Sesja
         int vrlDl;
         switch (t)
         {
-            case 0x30: case 0x32: return DecodujStaly(t == 0x30 ? (byte)0x26 : (byte)0x68, r.ReadBytes(1));
-            case 0x34: return DecodujStaly(0x26, r.ReadBytes(2));
-            case 0x38: return DecodujStaly(0x26, r.ReadBytes(4));
-            case 0x7F: return DecodujStaly(0x26, r.ReadBytes(8));
-            case 0x3E: return DecodujStaly(0x6D, r.ReadBytes(8));
-            case 0x3D: return DecodujStaly(0x6F, r.ReadBytes(8));
-            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
+            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F:
                 r.ReadByte(); vrlDl = r.ReadByte();
-                return vrlDl == 0 ? DBNull.Value : DecodujStaly(t, r.ReadBytes(vrlDl));
+                return vrlDl == 0 ? DBNull.Value : Stala(t, r.ReadBytes(vrlDl));
             case 0x6A: case 0x6C:
                 r.ReadByte(); r.ReadByte(); byte vrlSkala = r.ReadByte();
                 vrlDl = r.ReadByte();
@@ -167,32 +142,17 @@ class Sesja
                 bool vrlPlus = r.ReadByte() == 1;
                 var vrlM = new BigInteger(r.ReadBytes(vrlDl - 1), true);
                 return (decimal)vrlM / (decimal)BigInteger.Pow(10, vrlSkala) * (vrlPlus ? 1 : -1);
-            case 0x28:
-                vrlDl = r.ReadByte();
-                return vrlDl == 0 ? DBNull.Value : DateTime.MinValue.AddDays(Dni(r.ReadBytes(3)));
-            case 0x2A:
-                byte vrlSk = r.ReadByte(); vrlDl = r.ReadByte();
-                if (vrlDl == 0) return DBNull.Value;
-                var vrlCzas = new BigInteger(r.ReadBytes(vrlDl - 3), true);
-                return DateTime.MinValue.AddDays(Dni(r.ReadBytes(3))).AddTicks((long)(vrlCzas * BigInteger.Pow(10, 7 - vrlSk)));
-            case 0xA7: case 0xAF: case 0xE7: case 0xEF: case 0xA5: case 0xAD:
+            case 0xA7: case 0xAF: case 0xE7: case 0xEF:
                 int vrlMax = r.ReadUInt16();
-                Encoding vrlKod = t is 0xE7 or 0xEF ? Encoding.Unicode : Encoding.GetEncoding(1250);
-                if (t is not (0xA5 or 0xAD)) r.ReadBytes(5);
+                r.ReadBytes(5);
                 byte[] b;
                 if (vrlMax == 0xFFFF) b = Plp(r);
                 else { vrlDl = r.ReadUInt16(); b = vrlDl == 0xFFFF ? null : r.ReadBytes(vrlDl); }
-                return b == null ? DBNull.Value : t is 0xA5 or 0xAD ? b : vrlKod.GetString(b);
-            case 0x63: case 0x23:
-                r.ReadInt32(); r.ReadBytes(5);
-                vrlDl = r.ReadInt32();
-                return vrlDl < 0 ? DBNull.Value : (t == 0x63 ? Encoding.Unicode : Encoding.GetEncoding(1250)).GetString(r.ReadBytes(vrlDl));
+                return b == null ? DBNull.Value : (t is 0xE7 or 0xEF ? Encoding.Unicode : Encoding.GetEncoding(1250)).GetString(b);
             default:
                 throw new NotSupportedException($"Parameter type 0x{t:X2} is not supported.");
         }
     }
-
-    static int Dni(byte[] b) => b[0] | b[1] << 8 | b[2] << 16;
 
     static byte[] Plp(BinaryReader r)
     {
@@ -202,11 +162,9 @@ class Sesja
         return m.ToArray();
     }
 
-    /// <summary>Values of the fixed-size types, by their nullable type code.</summary>
-    static object DecodujStaly(byte t, byte[] b) => (t, b.Length) switch
+    /// <summary>Values of the fixed-size types (int, bigint, bit, float, money, datetime).</summary>
+    static object Stala(byte t, byte[] b) => (t, b.Length) switch
     {
-        (0x26, 1) => (int)b[0],
-        (0x26, 2) => (int)BitConverter.ToInt16(b),
         (0x26, 4) => BitConverter.ToInt32(b),
         (0x26, 8) => BitConverter.ToInt64(b),
         (0x68, _) => b[0] != 0,
@@ -214,9 +172,7 @@ class Sesja
         (0x6D, 8) => BitConverter.ToDouble(b),
         (0x6E, 4) => BitConverter.ToInt32(b) / 10000m,
         (0x6E, 8) => ((long)BitConverter.ToInt32(b, 0) << 32 | BitConverter.ToUInt32(b, 4)) / 10000m,
-        (0x6F, 4) => new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2)),
         (0x6F, 8) => new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3)),
-        (0x24, 16) => new Guid(b),
         _ => throw new NotSupportedException($"Parameter type 0x{t:X2} of length {b.Length} is not supported.")
     };
 }

@@ -15,129 +15,78 @@ class Silnik : IDisposable
 
     public Silnik(string vrpKatalog) { vrcKatalog = vrpKatalog; }
 
-    public static List<string> Bazy(string vrpKatalog) =>
+    static List<string> Bazy(string vrpKatalog) =>
         Directory.GetFiles(vrpKatalog, "*.db").Select(Path.GetFileNameWithoutExtension).OrderBy(n => n, vrcBezWielkosci).ToList();
 
     /// <summary>Makes the database current; the system databases are empty in-memory ones.</summary>
     public void Otworz(string vrpNazwa)
     {
         string vrlPlik = null;
-        var vrlSys = vrcSystemowe.FirstOrDefault(s => vrcBezWielkosci.Equals(s, vrpNazwa));
-        if (vrlSys == null)
+        var vrlNazwa = vrcSystemowe.FirstOrDefault(s => vrcBezWielkosci.Equals(s, vrpNazwa));
+        if (vrlNazwa == null)
         {
-            vrlSys = Bazy(vrcKatalog).FirstOrDefault(b => vrcBezWielkosci.Equals(b, vrpNazwa))
+            vrlNazwa = Bazy(vrcKatalog).FirstOrDefault(b => vrcBezWielkosci.Equals(b, vrpNazwa))
                 ?? throw new BladSql(911, $"Database '{vrpNazwa}' does not exist. Make sure that the name is entered correctly.");
-            vrlPlik = Path.Combine(vrcKatalog, vrlSys + ".db");
+            vrlPlik = Path.Combine(vrcKatalog, vrlNazwa + ".db");
         }
         vrcPol?.Dispose();
         vrcPol = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = vrlPlik ?? ":memory:", Pooling = false }.ToString());
         vrcPol.Open();
-        Baza = vrlSys;
+        Baza = vrlNazwa;
         Sql("CREATE TABLE IF NOT EXISTS __procedury(nazwa TEXT PRIMARY KEY COLLATE NOCASE, parametry TEXT, cialo TEXT)");
-        Sql("CREATE TEMP TABLE sysdatabases(name TEXT, database_id INT, dbid INT)");
-        Sql("CREATE TEMP VIEW sysobjects AS SELECT rowid AS id, name, CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS xtype, " +
-            "CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type FROM main.sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite%' " +
-            "UNION ALL SELECT 1000000 + rowid, nazwa, 'P', 'P' FROM main.__procedury");
+        Sql("CREATE TEMP TABLE sysdatabases(name TEXT COLLATE NOCASE, database_id INT)");
+        Sql("CREATE TEMP VIEW sysobjects AS SELECT rowid AS id, name, CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type " +
+            "FROM main.sqlite_master WHERE type IN ('table', 'view') UNION ALL SELECT 1000000 + rowid, nazwa, 'P' FROM main.__procedury");
     }
 
     void Sql(string vrpSql) { using var c = new SqliteCommand(vrpSql, vrcPol); c.ExecuteNonQuery(); }
 
-    /// <summary>BEGIN, COMMIT or ROLLBACK for the client's transaction requests.</summary>
-    public void Transakcja(string vrpPolecenie) => Sql(vrpPolecenie);
-
-    /// <summary>Runs a batch (GO lines split it too); vrpPoziom 0 is the client's batch, deeper levels are procedures.</summary>
+    /// <summary>Runs a batch (GO lines split it too); vrpPoziom 0 is the client's batch, 1 a procedure or sp_executesql.</summary>
     public void Partia(string vrpTekst, Dictionary<string, object> vrpZm, TdsPisarz w, int vrpPoziom)
     {
         foreach (var vrlPartia in TSql.Partie(vrpTekst))
             foreach (var vrlI in TSql.Podziel(vrlPartia))
-                if (!Wykonaj(vrlI, vrpZm, w, vrpPoziom)) return;
+                Wykonaj(vrlI, vrpZm, w, vrpPoziom);
     }
 
-    /// <summary>One statement; false after RETURN.</summary>
-    bool Wykonaj(Instrukcja vrpI, Dictionary<string, object> zm, TdsPisarz w, int vrpPoziom)
+    void Wykonaj(Instrukcja vrpI, Dictionary<string, object> zm, TdsPisarz w, int vrpPoziom)
     {
         switch (vrpI)
         {
-            case Blok b:
-                return b.Lista.All(x => Wykonaj(x, zm, w, vrpPoziom));
             case Warunek c:
                 var vrlTok = TSql.Tokeny("SELECT CASE WHEN 1 THEN 1 ELSE 0 END");
                 vrlTok.RemoveAt(3); vrlTok.InsertRange(3, c.War);
-                var vrlGalaz = Convert.ToInt64(Skalar(vrlTok, zm)) == 1 ? c.Tak : c.Nie;
-                return vrlGalaz == null || Wykonaj(vrlGalaz, zm, w, vrpPoziom);
-            case Procedura p:
-                if (!p.Zmien && Skalar(TSql.Tokeny($"SELECT COUNT(*) FROM sysobjects WHERE name = '{p.Nazwa.Replace("'", "''")}'"), zm) is long n && n > 0)
-                    throw new BladSql(2714, $"There is already an object named '{p.Nazwa}' in the database.");
-                using (var c = new SqliteCommand("INSERT OR REPLACE INTO __procedury VALUES (@n, @p, @c)", vrcPol))
+                using (var vrlP = Polecenie(TSql.Tlumacz(vrlTok), vrlTok, zm))
                 {
-                    c.Parameters.AddWithValue("@n", p.Nazwa); c.Parameters.AddWithValue("@p", p.Parametry); c.Parameters.AddWithValue("@c", p.Cialo);
+                    var vrlGalaz = Convert.ToInt64(vrlP.ExecuteScalar()) == 1 ? c.Tak : c.Nie;
+                    if (vrlGalaz != null) Wykonaj(vrlGalaz, zm, w, vrpPoziom);
+                }
+                return;
+            case Procedura p:
+                using (var c = new SqliteCommand("SELECT COUNT(*) FROM sysobjects WHERE name = @n", vrcPol))
+                {
+                    c.Parameters.AddWithValue("@n", p.Nazwa);
+                    if ((long)c.ExecuteScalar() > 0) throw new BladSql(2714, $"There is already an object named '{p.Nazwa}' in the database.");
+                    c.CommandText = "INSERT INTO __procedury VALUES (@n, @p, @c)";
+                    c.Parameters.AddWithValue("@p", p.Parametry); c.Parameters.AddWithValue("@c", p.Cialo);
                     c.ExecuteNonQuery();
                 }
-                return true;
+                return;
         }
-        var s = (Prosta)vrpI;
-        var t = s.Toki;
-        switch (s.Pierwsze)
+        var t = ((Prosta)vrpI).Toki;
+        if (t[0].Jest("USE") && t.Count > 1)
         {
-            case "SET":
-                if (t.Count > 3 && t[1].T.StartsWith('@') && t[2].Jest("=")) zm[t[1].T] = Skalar(t.Skip(3).Prepend(new Tok(Rodzaj.Slowo, "SELECT", 0)).ToList(), zm);
-                return true;
-            case "DECLARE":
-                foreach (var d in Podziel(t.Skip(1).ToList()))
-                {
-                    int r = d.FindIndex(x => x.Jest("="));
-                    zm[d[0].T] = r < 0 ? DBNull.Value : Skalar(d.Skip(r + 1).Prepend(new Tok(Rodzaj.Slowo, "SELECT", 0)).ToList(), zm);
-                }
-                return true;
-            case "PRINT":
-                return true;
-            case "RETURN":
-                return false;
-            case "USE":
-                string vrlStara = Baza;
-                Otworz(t[1].T);
-                w.ZmianaSrodowiska(1, Baza, vrlStara);
-                return true;
-            case "BEGIN": case "COMMIT": case "ROLLBACK":
-                Sql(s.Pierwsze);
-                return true;
-            case "EXEC": case "EXECUTE":
-                int k = 1;
-                while (k < t.Count && (t[k].R == Rodzaj.Nazwa || t[k].R == Rodzaj.Slowo && !t[k].T.StartsWith('@') || t[k].Jest("."))) k++;
-                var vrlArg = new List<(string, object)>();
-                foreach (var a in Podziel(t.Skip(k).ToList()))
-                {
-                    bool vrlNazwany = a.Count > 2 && a[0].T.StartsWith('@') && a[1].Jest("=");
-                    var vrlW = a.Skip(vrlNazwany ? 2 : 0).TakeWhile(x => !x.Jest("OUTPUT") && !x.Jest("OUT")).Prepend(new Tok(Rodzaj.Slowo, "SELECT", 0)).ToList();
-                    vrlArg.Add((vrlNazwany ? a[0].T : null, Skalar(vrlW, zm)));
-                }
-                Wywolaj(t[k - 1].T, vrlArg, w, vrpPoziom + 1);
-                w.Koniec(vrpPoziom == 0 ? (byte)0xFE : (byte)0xFF, 1, 0, 0);
-                return true;
-            case "DROP" when t.Count > 2 && (t[1].Jest("PROC") || t[1].Jest("PROCEDURE")):
-                using (var c = new SqliteCommand("DELETE FROM __procedury WHERE nazwa = @n", vrcPol))
-                {
-                    c.Parameters.AddWithValue("@n", t[^1].T);
-                    if (c.ExecuteNonQuery() == 0 && !t[2].Jest("IF"))
-                        throw new BladSql(3701, $"Cannot drop the procedure '{t[^1].T}', because it does not exist or you do not have permission.");
-                }
-                return true;
+            string vrlStara = Baza;
+            Otworz(t[1].T);
+            w.ZmianaSrodowiska(1, Baza, vrlStara);
         }
-        Zapytanie(TSql.Tlumacz(t, Baza), t, zm, w, vrpPoziom);
-        return true;
-    }
-
-    /// <summary>Tokens split at commas outside parentheses.</summary>
-    static List<List<Tok>> Podziel(List<Tok> t)
-    {
-        var vrlL = new List<List<Tok>> { new() };
-        int vrlGl = 0;
-        foreach (var x in t)
+        else if (t[0].Jest("DROP") && t.Count > 2 && (t[1].Jest("PROC") || t[1].Jest("PROCEDURE")))
         {
-            vrlGl += x.Jest("(") ? 1 : x.Jest(")") ? -1 : 0;
-            if (vrlGl == 0 && x.Jest(",")) vrlL.Add(new()); else vrlL[^1].Add(x);
+            using var c = new SqliteCommand("DELETE FROM __procedury WHERE nazwa = @n", vrcPol);
+            c.Parameters.AddWithValue("@n", t[^1].T);
+            if (c.ExecuteNonQuery() == 0) throw new BladSql(3701, $"Cannot drop the procedure '{t[^1].T}', because it does not exist or you do not have permission.");
         }
-        return vrlL.Where(l => l.Count > 0).ToList();
+        else Zapytanie(TSql.Tlumacz(t), t, zm, w, vrpPoziom);
     }
 
     /// <summary>A command with the @variables it names bound (T-SQL names are case-insensitive, SQLite's are not).</summary>
@@ -147,20 +96,15 @@ class Silnik : IDisposable
         {
             Sql("DELETE FROM temp.sysdatabases");
             var vrlNazwy = vrcSystemowe.Concat(Bazy(vrcKatalog)).ToList();
-            for (int i = 0; i < vrlNazwy.Count; i++) Sql($"INSERT INTO temp.sysdatabases VALUES ('{vrlNazwy[i].Replace("'", "''")}', {i + 1}, {i + 1})");
+            for (int i = 0; i < vrlNazwy.Count; i++) Sql($"INSERT INTO temp.sysdatabases VALUES ('{vrlNazwy[i].Replace("'", "''")}', {i + 1})");
         }
         var c = new SqliteCommand(vrpSql, vrcPol);
-        foreach (var n in vrpToki.Where(x => x.R == Rodzaj.Slowo && x.T.StartsWith('@') && !x.T.StartsWith("@@")).Select(x => x.T).Distinct())
+        foreach (var n in vrpToki.Where(x => x.R == Rodzaj.Slowo && x.T.StartsWith('@')).Select(x => x.T).Distinct())
             c.Parameters.AddWithValue(n, zm.TryGetValue(n, out var v) ? Typy.DoSqlite(v) : throw new BladSql(137, $"Must declare the scalar variable \"{n}\"."));
         return c;
     }
 
-    object Skalar(List<Tok> t, Dictionary<string, object> zm)
-    {
-        using var c = Polecenie(TSql.Tlumacz(t, Baza), t, zm);
-        return c.ExecuteScalar() ?? DBNull.Value;
-    }
-
+    /// <summary>A result set (COLMETADATA, ROWs) or a row count, each closed by DONE (DONEINPROC inside a procedure).</summary>
     void Zapytanie(string vrpSql, List<Tok> t, Dictionary<string, object> zm, TdsPisarz w, int vrpPoziom)
     {
         byte vrlDone = vrpPoziom == 0 ? (byte)0xFD : (byte)0xFF;
@@ -191,8 +135,8 @@ class Silnik : IDisposable
         finally { st.Dispose(); }
     }
 
-    /// <summary>Calls a procedure made by CREATE PROCEDURE; arguments by name or by position, defaults from its declaration.</summary>
-    public void Wywolaj(string vrpNazwa, List<(string Nazwa, object Wartosc)> vrpArg, TdsPisarz w, int vrpPoziom)
+    /// <summary>Calls a procedure made by CREATE PROCEDURE with the arguments named in its declaration.</summary>
+    public void Wywolaj(string vrpNazwa, Dictionary<string, object> vrpArg, TdsPisarz w)
     {
         string vrlPar, vrlCialo;
         using (var c = new SqliteCommand("SELECT parametry, cialo FROM __procedury WHERE nazwa = @n", vrcPol))
@@ -202,21 +146,9 @@ class Silnik : IDisposable
             if (!r.Read()) throw new BladSql(2812, $"Could not find stored procedure '{vrpNazwa}'.");
             vrlPar = r.GetString(0); vrlCialo = r.GetString(1);
         }
-        var zm = new Dictionary<string, object>(vrcBezWielkosci);
-        var vrlTok = TSql.Tokeny(vrlPar);
-        if (vrlTok.Count > 0 && vrlTok[0].Jest("(")) vrlTok = vrlTok.Skip(1).SkipLast(1).ToList();
-        var vrlDekl = Podziel(vrlTok);
-        for (int i = 0; i < vrlDekl.Count; i++)
-        {
-            string n = vrlDekl[i][0].T;
-            int r = vrlDekl[i].FindIndex(x => x.Jest("="));
-            var a = vrpArg.FirstOrDefault(x => vrcBezWielkosci.Equals(x.Nazwa, n));
-            if (a.Nazwa == null && i < vrpArg.Count && vrpArg[i].Nazwa == null) a = vrpArg[i];
-            zm[n] = a.Nazwa != null || i < vrpArg.Count && vrpArg[i].Nazwa == null ? a.Wartosc
-                : r >= 0 ? Skalar(vrlDekl[i].Skip(r + 1).TakeWhile(x => !x.Jest("OUTPUT") && !x.Jest("OUT")).Prepend(new Tok(Rodzaj.Slowo, "SELECT", 0)).ToList(), zm)
-                : throw new BladSql(201, $"Procedure or function '{vrpNazwa}' expects parameter '{n}', which was not supplied.");
-        }
-        Partia(vrlCialo, zm, w, vrpPoziom);
+        foreach (var n in TSql.Tokeny(vrlPar).Where(x => x.T.StartsWith('@')).Select(x => x.T))
+            if (!vrpArg.ContainsKey(n)) throw new BladSql(201, $"Procedure or function '{vrpNazwa}' expects parameter '{n}', which was not supplied.");
+        Partia(vrlCialo, vrpArg, w, 1);
     }
 
     public void Dispose() => vrcPol?.Dispose();

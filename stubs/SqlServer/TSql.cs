@@ -1,6 +1,5 @@
 // Stands in for Microsoft SQL Server (TDS front end over SQLite): splits T-SQL into statements and maps the
 // T-SQL that SQLite lacks (and the project uses) to SQLite.
-using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace SqlServer;
@@ -16,15 +15,13 @@ record Tok(Rodzaj R, string T, int Od)
 abstract class Instrukcja { }
 class Prosta : Instrukcja { public List<Tok> Toki = new(); public string Pierwsze => Toki[0].U; }
 class Warunek : Instrukcja { public List<Tok> War = new(); public Instrukcja Tak, Nie; }
-class Blok : Instrukcja { public List<Instrukcja> Lista; }
-class Procedura : Instrukcja { public bool Zmien; public string Nazwa, Parametry, Cialo; }
+class Procedura : Instrukcja { public string Nazwa, Parametry, Cialo; }
 
 static class TSql
 {
-    static readonly HashSet<string> vrcPoczatki = new() { "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "DROP", "ALTER", "EXEC", "EXECUTE",
-        "SET", "DECLARE", "IF", "BEGIN", "PRINT", "RETURN", "USE", "COMMIT", "ROLLBACK", "TRUNCATE" };
-    static readonly HashSet<string> vrcPrzedDalszym = new() { "ON", "UNION", "ALL", "EXCEPT", "INTERSECT", "AS", "(", "TABLE", "PROCEDURE", "PROC", "VIEW", "INDEX", "FOR" };
-    static readonly HashSet<string> vrcTypyTekstowe = new() { "CHAR", "VARCHAR", "NCHAR", "NVARCHAR", "TEXT", "NTEXT", "SYSNAME" };
+    static readonly HashSet<string> vrcPoczatki = new() { "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "DROP", "ALTER", "IF", "USE" };
+    static readonly HashSet<string> vrcPrzedDalszym = new() { "ON", "UNION", "ALL", "EXCEPT", "INTERSECT", "AS", "(", "TABLE", "PROCEDURE", "PROC", "VIEW" };
+    static readonly HashSet<string> vrcTypyTekstowe = new() { "CHAR", "VARCHAR", "NCHAR", "NVARCHAR" };
     public const string Teraz = "(strftime('%Y-%m-%d %H:%M:%f','now','localtime'))";
 
     /// <summary>Batches of a script, split at lines holding only GO.</summary>
@@ -38,7 +35,7 @@ static class TSql
         {
             char c = s[i];
             int p = i;
-            if (char.IsWhiteSpace(c)) { i++; continue; }
+            if (char.IsWhiteSpace(c) || c == '\0') { i++; continue; }
             if (c == '-' && i + 1 < s.Length && s[i + 1] == '-') { while (i < s.Length && s[i] != '\n') i++; continue; }
             if (c == '/' && i + 1 < s.Length && s[i + 1] == '*') { int k = s.IndexOf("*/", i + 2); i = k < 0 ? s.Length : k + 2; continue; }
             if ((c == 'N' || c == 'n') && i + 1 < s.Length && s[i + 1] == '\'') { i++; c = '\''; }
@@ -73,21 +70,20 @@ static class TSql
         return vrlL;
     }
 
-    /// <summary>The statements of one batch: IF/ELSE, BEGIN..END and CREATE PROCEDURE kept as structure.</summary>
-    public static List<Instrukcja> Podziel(string vrpTekst) { var p = new Parser { t = Tokeny(vrpTekst), src = vrpTekst }; return p.Lista(false); }
+    /// <summary>The statements of one batch (T-SQL needs no semicolons between them): IF/ELSE and CREATE PROCEDURE kept as structure.</summary>
+    public static List<Instrukcja> Podziel(string vrpTekst) { var p = new Parser { t = Tokeny(vrpTekst), src = vrpTekst }; return p.Lista(); }
 
     class Parser
     {
         public List<Tok> t; public string src; int i;
         bool Jest(int k, string s) => k < t.Count && t[k].Jest(s);
 
-        public List<Instrukcja> Lista(bool vrpBlok)
+        public List<Instrukcja> Lista()
         {
             var vrlL = new List<Instrukcja>();
             while (i < t.Count)
             {
                 if (Jest(i, ";")) { i++; continue; }
-                if (vrpBlok && Jest(i, "END")) { i++; break; }
                 vrlL.Add(Jedna());
             }
             return vrlL;
@@ -109,12 +105,10 @@ static class TSql
                 if (Jest(i, "ELSE")) { i++; w.Nie = Jedna(); }
                 return w;
             }
-            if (Jest(i, "BEGIN") && !Jest(i + 1, "TRAN") && !Jest(i + 1, "TRANSACTION")) { i++; return new Blok { Lista = Lista(true) }; }
-            int p = Jest(i, "CREATE") && Jest(i + 1, "OR") && Jest(i + 2, "ALTER") ? i + 2 : i;
-            if ((Jest(p, "CREATE") || Jest(p, "ALTER")) && (Jest(p + 1, "PROC") || Jest(p + 1, "PROCEDURE")))
+            if (Jest(i, "CREATE") && (Jest(i + 1, "PROC") || Jest(i + 1, "PROCEDURE")))
             {
-                var vrlP = new Procedura { Zmien = p != i || Jest(p, "ALTER") };
-                int k = p + 2;
+                var vrlP = new Procedura();
+                int k = i + 2;
                 for (; k < t.Count && (t[k].R == Rodzaj.Nazwa || t[k].R == Rodzaj.Slowo && !t[k].T.StartsWith('@') && !Jest(k, "AS") || Jest(k, ".")); k++)
                     if (!Jest(k, ".")) vrlP.Nazwa = t[k].T;
                 int a = k;
@@ -145,10 +139,8 @@ static class TSql
                     string u = k.U, vrlPoprz = t[i - 1].U;
                     if (u == "CASE") vrlCase++;
                     else if (u == "END" && vrlCase > 0) vrlCase--;
-                    else if (u == "END" || u == "ELSE" && vrlCase == 0) break;
-                    else if (vrcPoczatki.Contains(u) && !vrcPrzedDalszym.Contains(vrlPoprz)
-                        && !(u == "SELECT" && s.Pierwsze == "INSERT" && !vrlByloSelect) && !(u == "SET" && s.Pierwsze == "UPDATE")
-                        && !(s.Pierwsze == "ALTER" && u is "DROP" or "ALTER")) break;
+                    else if (u == "ELSE" && vrlCase == 0) break;
+                    else if (vrcPoczatki.Contains(u) && !vrcPrzedDalszym.Contains(vrlPoprz) && !(u == "SELECT" && s.Pierwsze == "INSERT" && !vrlByloSelect)) break;
                     if (u == "SELECT" || u == "VALUES") vrlByloSelect = true;
                 }
                 s.Toki.Add(k);
@@ -157,95 +149,64 @@ static class TSql
         }
     }
 
-    /// <summary>One statement's tokens as SQLite text.</summary>
-    public static string Tlumacz(List<Tok> t, string vrpBaza)
+    /// <summary>One statement's tokens as SQLite text: [names] quoted, dbo. dropped, ISNULL, GETDATE(), OBJECT_ID('x'),
+    /// sys.databases; text columns of CREATE TABLE compare case-insensitively as under Polish_CI_AS.</summary>
+    public static string Tlumacz(List<Tok> t)
     {
         var o = new List<string>();
-        bool vrlTabela = t.Count > 1 && (t[0].Jest("CREATE") || t[0].Jest("ALTER")) && t[1].Jest("TABLE");
-        var vrlLimity = new Dictionary<int, string>();
-        int vrlGl = 0, vrlKolPoczatek = -1, vrlKolPoz = 0;
-        bool vrlTozsamosc = false;
+        bool vrlTabela = t.Count > 1 && t[0].Jest("CREATE") && t[1].Jest("TABLE");
+        int vrlGl = 0, vrlKolPoz = 0;
         for (int i = 0; i < t.Count; i++)
         {
             var k = t[i];
             bool Dalej(int n, string s) => i + n < t.Count && t[i + n].Jest(s);
-            if (vrlTabela && (vrlGl == 1 && k.Jest(",") || vrlGl == 0 && (k.Jest("(") || k.Jest("ADD"))))
+            if (vrlTabela && (vrlGl == 1 && k.Jest(",") || vrlGl == 0 && k.Jest("(")))
             {
                 vrlGl += k.Jest("(") ? 1 : 0;
-                o.Add(k.T); vrlKolPoczatek = o.Count - 1; vrlKolPoz = 0; vrlTozsamosc = false;
+                o.Add(k.T); vrlKolPoz = 0;
                 continue;
             }
-            if (vrlGl == 1 || vrlGl == 0 && vrlKolPoczatek >= 0) vrlKolPoz++;
+            if (vrlGl == 1) vrlKolPoz++;
+            string u = k.U;
+            if (k.R == Rodzaj.Nazwa || k.R == Rodzaj.Slowo)
+            {
+                if (u == "DBO" && Dalej(1, ".")) { i++; continue; }
+                if (k.R == Rodzaj.Nazwa) { o.Add("\"" + k.T.Replace("\"", "\"\"") + "\""); continue; }
+            }
             switch (k.R)
             {
-                case Rodzaj.Nazwa:
-                    if (k.U == "DBO" && Dalej(1, ".")) { i++; break; }
-                    o.Add("\"" + k.T.Replace("\"", "\"\"") + "\"");
-                    break;
                 case Rodzaj.Tekst:
-                    o.Add("'" + Data(k.T).Replace("'", "''") + "'");
+                    o.Add("'" + k.T.Replace("'", "''") + "'");
                     break;
                 case Rodzaj.Znak:
-                    if (k.Jest("(")) vrlGl++;
-                    if (k.Jest(")")) { if (vrlLimity.Remove(vrlGl, out var n)) o.Add("LIMIT " + n); vrlGl--; }
+                    vrlGl += k.Jest("(") ? 1 : k.Jest(")") ? -1 : 0;
                     o.Add(k.T);
                     break;
-                case Rodzaj.Slowo:
-                    string u = k.U;
-                    if (u == "DBO" && Dalej(1, ".")) { i++; break; }
-                    if (u == "MASTER" && Dalej(1, ".")) { while (Dalej(1, ".")) i++; break; }
-                    if (u == "SYS" && Dalej(1, ".") && i + 2 < t.Count) { o.Add("sys" + t[i + 2].T); i += 2; break; }
-                    if (u == "ISNULL") { o.Add("IFNULL"); break; }
-                    if (u == "LEN") { o.Add("LENGTH"); break; }
-                    if (u == "@@IDENTITY") { o.Add("last_insert_rowid()"); break; }
-                    if ((u == "GETDATE" || u == "SCOPE_IDENTITY" || u == "DB_NAME") && Dalej(1, "(") && Dalej(2, ")"))
-                    {
-                        o.Add(u == "GETDATE" ? Teraz : u == "DB_NAME" ? "'" + vrpBaza + "'" : "last_insert_rowid()");
-                        i += 2; break;
-                    }
-                    if (u == "OBJECT_ID" && Dalej(1, "(") && i + 2 < t.Count)
-                    {
-                        o.Add("(SELECT id FROM sysobjects WHERE name = '" + t[i + 2].T.Split('.')[^1].Trim('[', ']') + "')");
-                        while (!Dalej(0, ")")) i++;
-                        break;
-                    }
-                    if (u == "TOP" && o.Count > 0 && (o[^1].ToUpperInvariant() is "SELECT" or "DISTINCT"))
-                    {
-                        if (Dalej(1, "(")) { vrlLimity[vrlGl] = t[i + 2].T; i += 3; } else vrlLimity[vrlGl] = t[++i].T;
-                        break;
-                    }
-                    if (u == "WITH" && Dalej(1, "(") && Dalej(2, "NOLOCK")) { i += 3; break; }
-                    if (u is "CLUSTERED" or "NONCLUSTERED") break;
-                    if (vrlTabela && u == "IDENTITY" && Dalej(1, "("))
-                    {
-                        o.RemoveRange(vrlKolPoczatek + 2, o.Count - vrlKolPoczatek - 2);
-                        o.Add("INTEGER PRIMARY KEY AUTOINCREMENT");
-                        while (!Dalej(0, ")")) i++;
-                        vrlTozsamosc = true;
-                        break;
-                    }
-                    if (vrlTozsamosc && u == "PRIMARY" && Dalej(1, "KEY")) { i++; break; }
-                    if (u == "MAX" && o.Count > 0 && o[^1] == "(" && Dalej(1, ")")) { o.Add("-1"); break; }
-                    o.Add(k.T);
-                    if (vrlTabela && vrlKolPoz == 2 && vrcTypyTekstowe.Contains(u))
-                    {
-                        if (Dalej(1, "(")) { for (i++; !Dalej(0, ")"); i++) o.Add(t[i].Jest("MAX") ? "-1" : t[i].T); o.Add(")"); }
-                        o.Add("COLLATE NOCASE");
-                    }
+                case Rodzaj.Slowo when u == "SYS" && Dalej(1, ".") && i + 2 < t.Count:
+                    o.Add("sys" + t[i + 2].T); i += 2;
+                    break;
+                case Rodzaj.Slowo when u == "ISNULL":
+                    o.Add("IFNULL");
+                    break;
+                case Rodzaj.Slowo when u == "GETDATE" && Dalej(1, "(") && Dalej(2, ")"):
+                    o.Add(Teraz); i += 2;
+                    break;
+                case Rodzaj.Slowo when u == "OBJECT_ID" && Dalej(1, "(") && i + 2 < t.Count:
+                    o.Add("(SELECT id FROM sysobjects WHERE name = '" + t[i + 2].T.Split('.')[^1].Trim('[', ']').Replace("'", "''") + "')");
+                    while (!Dalej(0, ")")) i++;
                     break;
                 default:
                     o.Add(k.T);
+                    if (vrlTabela && vrlKolPoz == 2 && vrcTypyTekstowe.Contains(u))
+                    {
+                        if (Dalej(1, "(")) for (i++; i < t.Count; i++) { o.Add(t[i].T); if (t[i].Jest(")")) break; }
+                        o.Add("COLLATE NOCASE");
+                    }
                     break;
             }
         }
-        if (vrlLimity.Remove(0, out var vrlN)) o.Add("LIMIT " + vrlN);
         return string.Join(" ", o);
     }
-
-    /// <summary>Date-like literals in the one stored form (yyyy-MM-dd HH:mm:ss.fff), so text comparison orders them.</summary>
-    static string Data(string s) =>
-        Regex.IsMatch(s, @"^\d{4}-\d\d-\d\d([ T]\d\d:\d\d(:\d\d(\.\d{1,7})?)?)?$")
-        && DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d.ToString(Typy.FormatDaty, CultureInfo.InvariantCulture) : s;
 }
 
 /// <summary>A T-SQL error with its SQL Server number.</summary>

@@ -94,8 +94,8 @@ class TdsPisarz
         t.Bajt(1); t.Bajty(new byte[] { 0x74, 0, 0, 4 }); t.BTekst("Microsoft SQL Server"); t.Bajty(new byte[] { 11, 0, 0x0B, 0xB8 });
     });
 
-    /// <summary>ERROR (0xAA) or, with vrpInfo, INFO (0xAB).</summary>
-    public void Blad(int vrpNumer, byte vrpKlasa, string vrpTresc, bool vrpInfo = false) => ZDlugoscia((byte)(vrpInfo ? 0xAB : 0xAA), t =>
+    /// <summary>ERROR token (0xAA).</summary>
+    public void Blad(int vrpNumer, byte vrpKlasa, string vrpTresc) => ZDlugoscia(0xAA, t =>
     {
         t.Int(vrpNumer); t.Bajt(1); t.Bajt(vrpKlasa); t.UsTekst(vrpTresc); t.BTekst("SQLSTANDIN"); t.BTekst(""); t.Int(1);
     });

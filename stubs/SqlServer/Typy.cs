@@ -6,7 +6,7 @@ using System.Text;
 
 namespace SqlServer;
 
-enum Typ { Int1, Int2, Int4, Int8, Bit, DataCzas, Dziesietna, Float, Tekst, TekstMax, Guid, Binarny }
+enum Typ { Int4, Int8, Bit, DataCzas, Dziesietna, Float, Tekst, TekstMax }
 
 class Kolumna { public string Nazwa; public Typ Typ; public int Skala; }
 
@@ -27,28 +27,24 @@ static class Typy
         {
             if (vrlWartosci.Any(v => v is string))
                 vrlSlowo = vrlWartosci.All(v => v is string s && DateTime.TryParseExact(s, FormatDaty, vrcKultura, DateTimeStyles.None, out _)) ? "datetime" : "nvarchar";
-            else if (vrlWartosci.Any(v => v is byte[])) vrlSlowo = "varbinary";
             else if (vrlWartosci.Any(v => v is double)) vrlSlowo = "float";
             else vrlSlowo = "int";
         }
         vrlK.Typ = vrlSlowo switch
         {
-            "tinyint" => Typ.Int1, "smallint" => Typ.Int2, "bigint" => Typ.Int8, "int" or "integer" => Typ.Int4,
+            "int" or "integer" => Typ.Int4, "bigint" => Typ.Int8,
             "bit" => Typ.Bit,
-            "datetime" or "smalldatetime" or "date" or "datetime2" => Typ.DataCzas,
-            "decimal" or "numeric" or "money" or "smallmoney" => Typ.Dziesietna,
-            "float" or "real" or "double" => Typ.Float,
-            "uniqueidentifier" => Typ.Guid,
-            "varbinary" or "binary" or "image" or "blob" => Typ.Binarny,
+            "datetime" => Typ.DataCzas,
+            "decimal" or "numeric" or "money" => Typ.Dziesietna,
+            "float" => Typ.Float,
             _ => Typ.Tekst
         };
         if (vrlK.Typ == Typ.Int4 && vrlWartosci.Any(v => v is long l && (l > int.MaxValue || l < int.MinValue))) vrlK.Typ = Typ.Int8;
-        if (vrlK.Typ == Typ.Tekst && (vrlD.Contains("(-1)") || vrlD.Contains("max") || vrlSlowo is "text" or "ntext" or "xml"
-            || vrlWartosci.Any(v => Convert.ToString(v, vrcKultura).Length > 4000))) vrlK.Typ = Typ.TekstMax;
+        if (vrlK.Typ == Typ.Tekst && vrlWartosci.Any(v => Convert.ToString(v, vrcKultura).Length > 4000)) vrlK.Typ = Typ.TekstMax;
         if (vrlK.Typ == Typ.Dziesietna)
         {
             var vrlSkala = System.Text.RegularExpressions.Regex.Match(vrlD, @",\s*(\d+)");
-            vrlK.Skala = vrlSlowo.EndsWith("money") ? 4 : vrlSkala.Success ? int.Parse(vrlSkala.Groups[1].Value) : 0;
+            vrlK.Skala = vrlSlowo == "money" ? 4 : vrlSkala.Success ? int.Parse(vrlSkala.Groups[1].Value) : 0;
         }
         return vrlK;
     }
@@ -61,8 +57,6 @@ static class Typy
             w.Int(0); w.Krotka(1);
             switch (k.Typ)
             {
-                case Typ.Int1: w.Bajt(0x26); w.Bajt(1); break;
-                case Typ.Int2: w.Bajt(0x26); w.Bajt(2); break;
                 case Typ.Int4: w.Bajt(0x26); w.Bajt(4); break;
                 case Typ.Int8: w.Bajt(0x26); w.Bajt(8); break;
                 case Typ.Bit: w.Bajt(0x68); w.Bajt(1); break;
@@ -71,8 +65,6 @@ static class Typy
                 case Typ.Float: w.Bajt(0x6D); w.Bajt(8); break;
                 case Typ.Tekst: w.Bajt(0xE7); w.Krotka(8000); w.Bajty(TdsPisarz.Sortowanie); break;
                 case Typ.TekstMax: w.Bajt(0xE7); w.Krotka(0xFFFF); w.Bajty(TdsPisarz.Sortowanie); break;
-                case Typ.Guid: w.Bajt(0x24); w.Bajt(16); break;
-                case Typ.Binarny: w.Bajt(0xA5); w.Krotka(0xFFFF); break;
             }
             w.BTekst(k.Nazwa);
         }
@@ -88,8 +80,8 @@ static class Typy
             bool vrlNull = v is DBNull;
             switch (k.Typ)
             {
-                case Typ.Int1: case Typ.Int2: case Typ.Int4: case Typ.Int8:
-                    int vrlDl = k.Typ == Typ.Int1 ? 1 : k.Typ == Typ.Int2 ? 2 : k.Typ == Typ.Int4 ? 4 : 8;
+                case Typ.Int4: case Typ.Int8:
+                    int vrlDl = k.Typ == Typ.Int4 ? 4 : 8;
                     w.Bajt((byte)(vrlNull ? 0 : vrlDl));
                     if (!vrlNull) w.Bajty(BitConverter.GetBytes(Calkowita(v)).Take(vrlDl).ToArray());
                     break;
@@ -125,16 +117,12 @@ static class Typy
                     var vrlT = Encoding.Unicode.GetBytes(Convert.ToString(v, vrcKultura));
                     w.Krotka((ushort)vrlT.Length); w.Bajty(vrlT);
                     break;
-                case Typ.TekstMax: case Typ.Binarny:
+                case Typ.TekstMax:
                     if (vrlNull) { w.Long(-1); break; }
-                    var vrlP = v as byte[] ?? (k.Typ == Typ.TekstMax ? Encoding.Unicode : Encoding.UTF8).GetBytes(Convert.ToString(v, vrcKultura));
+                    var vrlP = Encoding.Unicode.GetBytes(Convert.ToString(v, vrcKultura));
                     w.Long(vrlP.Length);
                     if (vrlP.Length > 0) { w.Int(vrlP.Length); w.Bajty(vrlP); }
                     w.Int(0);
-                    break;
-                case Typ.Guid:
-                    w.Bajt((byte)(vrlNull ? 0 : 16));
-                    if (!vrlNull) w.Bajty(v is byte[] g ? g : System.Guid.Parse(Convert.ToString(v)).ToByteArray());
                     break;
             }
         }
@@ -153,7 +141,6 @@ static class Typy
         DateTime d => d.ToString(FormatDaty, vrcKultura),
         bool b => b ? 1L : 0L,
         decimal m => (double)m,
-        System.Guid g => g.ToString().ToUpperInvariant(),
         _ => v
     };
 }

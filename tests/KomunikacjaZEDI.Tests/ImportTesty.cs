@@ -232,36 +232,73 @@ namespace KomunikacjaZEDI.Tests
         }
 
         [Theory]
+        [InlineData("Przelew 14 dni", "dok_KwKredyt", "dok_KredytId", 2)]
+        [InlineData("Karta płatnicza", "dok_KwKarta", "dok_KartaId", 3)]
+        public void WybranaFormaPlatnosci_CalaKwotaWTejFormie(string vrpForma, string vrpKwota, string vrpFormaId, int vrpFpId)
+        {
+            Faktura("FV_101_2024.xml");
+
+            Importuj(f =>
+            {
+                Odpowiedzi.Kontrolki(f).OfType<CheckBox>().Single(k => k.Text == "Inna porma płatności").Checked = true;
+                ComboBox vrtFormy = Odpowiedzi.Kontrolki(f).OfType<ComboBox>().Single();
+                vrtFormy.SelectedIndex = vrtFormy.Items.IndexOf(vrpForma);
+                return Odpowiedzi.Nacisnij(f, "OK");
+            }, Okno("Zakończono import faktur.", "OK"));
+
+            DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { 0m, 473.55m, vrpFpId }, new[] { vrtDokument["dok_KwGotowka"], vrtDokument[vrpKwota], vrtDokument[vrpFormaId] });
+        }
+
+        /// <summary>
+        /// An unknown EAN: the user creates the product on Subiekt's card and saves it or closes the card,
+        /// or picks an existing product (found by searching) and adds the EAN to its extra barcodes.
+        /// </summary>
+        [Theory]
         [InlineData("Zapisz")]
         [InlineData("Zamknij")]
-        public void NieznanyKod_NowyTowarZKartyTowaru(string vrpKarta)
+        [InlineData("OK")]
+        public void NieznanyKod_NowyLubIstniejacyTowar(string vrpWybor)
         {
             Parametry("DodKK", true);
             Faktura("FV_55_2024.xml");
+            Func<Form, bool> vrtPytanie = Okno("Towar o kodzie EAN \"5908888000011\" (Lampa sufitowa LED 18W) nie istnieje.", "Tak");
+            Func<Form, bool> vrtNowy = Okno("Wybór towaru - Lampa sufitowa LED 18W EAN: 5908888000011", "Nowy towar");
 
-            if (vrpKarta == "Zapisz")
+            if (vrpWybor == "OK")
             {
-                Importuj(Okno("Parametry faktur", "OK"), Okno("Towar o kodzie EAN \"5908888000011\" (Lampa sufitowa LED 18W) nie istnieje.", "Tak"),
-                    Okno("Wybór towaru - Lampa sufitowa LED 18W EAN: 5908888000011", "Nowy towar"), Okno("OP-LS18", "Zapisz"),
-                    Okno("Zakończono import faktur.", "OK"));
+                Importuj(Okno("Parametry faktur", "OK"), vrtPytanie, f =>
+                {
+                    Odpowiedzi.Kontrolki(f).OfType<TextBox>().Single().Text = "LED 9W";
+                    return Odpowiedzi.Nacisnij(f, "OK");
+                }, Okno("Dodać kod EAN \"5908888000011\" do listy dodadkowych kodów kreskowych towaru?", "Tak"), Okno("Zakończono import faktur.", "OK"));
+            }
+            else if (vrpWybor == "Zapisz")
+            {
+                Importuj(Okno("Parametry faktur", "OK"), vrtPytanie, vrtNowy, Okno("OP-LS18", "Zapisz"), Okno("Zakończono import faktur.", "OK"));
             }
             else
             {
-                Importuj(Okno("Parametry faktur", "OK"), Okno("nie istnieje.", "Tak"), Okno("Wybór towaru", "Nowy towar"), Okno("OP-LS18", "Zamknij"),
-                    Okno("Anulowano dodawanie towaru.", "OK"), Okno("nie została zaimportowana z powodu błędów.", "OK"),
-                    Okno("Podczas importu pojawiły się błędy.", "OK"));
+                Importuj(Okno("Parametry faktur", "OK"), vrtPytanie, vrtNowy, Okno("OP-LS18", "Zamknij"), Okno("Anulowano dodawanie towaru.", "OK"),
+                    Okno("nie została zaimportowana z powodu błędów.", "OK"), Okno("Podczas importu pojawiły się błędy.", "OK"));
+                Assert.Equal(0, NoweDokumenty().Rows.Count);
+                return;
             }
 
-            DataTable vrtNowe = Tabela("SELECT tw_Id, tw_Symbol, tw_Nazwa, tw_CenaZakupu FROM tw__Towar WHERE tw_PodstKodKresk = '5908888000011'");
-            Assert.Equal(vrpKarta == "Zapisz" ? 1 : 0, vrtNowe.Rows.Count);
-            if (vrpKarta == "Zapisz")
+            int vrtTowar = vrpWybor == "OK" ? 5 : 6;
+            if (vrpWybor == "OK")
             {
-                Assert.Equal(new object[] { 6, "OP-LS18", "Lampa sufitowa LED 18W", 45m }, vrtNowe.Rows[0].ItemArray);
-                DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
-                Assert.Equal(2, vrtDokument["dok_PlatnikId"]);
-                Assert.Equal(new object[] { 3, 10m, 6, 5m },
-                    Tabela("SELECT ob_TowId, ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp").Rows.Cast<DataRow>().SelectMany(w => w.ItemArray));
+                Assert.Equal(5, Tabela("SELECT kk_IdTowar FROM tw_KodKreskowy WHERE kk_Kod = '5908888000011'").Rows[0][0]);
             }
+            else
+            {
+                Assert.Equal(new object[] { 6, "OP-LS18", "Lampa sufitowa LED 18W", 45m },
+                    Tabela("SELECT tw_Id, tw_Symbol, tw_Nazwa, tw_CenaZakupu FROM tw__Towar WHERE tw_PodstKodKresk = '5908888000011'").Rows[0].ItemArray);
+            }
+            DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
+            Assert.Equal(2, vrtDokument["dok_PlatnikId"]);
+            Assert.Equal(new object[] { 3, 10m, vrtTowar, 5m },
+                Tabela("SELECT ob_TowId, ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp").Rows.Cast<DataRow>().SelectMany(w => w.ItemArray));
         }
     }
 }

@@ -28,6 +28,25 @@ namespace KomunikacjaZEDI.Tests
             Thread vrtWatek = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                // A modal window that no test answers within a minute is closed, so one hung test
+                // does not leave the UI thread stuck for all that follow.
+                Dictionary<Form, DateTime> vrtOtwarte = new Dictionary<Form, DateTime>();
+                System.Windows.Forms.Timer vrtStraznik = new System.Windows.Forms.Timer { Interval = 1000 };
+                vrtStraznik.Tick += (s, e) =>
+                {
+                    foreach (Form vrdOkno in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                    {
+                        if (!vrtOtwarte.ContainsKey(vrdOkno))
+                        {
+                            vrtOtwarte[vrdOkno] = DateTime.Now;
+                        }
+                        else if (DateTime.Now - vrtOtwarte[vrdOkno] > TimeSpan.FromMinutes(1))
+                        {
+                            vrdOkno.Close();
+                        }
+                    }
+                };
+                vrtStraznik.Start();
                 foreach (Action vrdAkcja in vrcKolejka.GetConsumingEnumerable())
                 {
                     vrdAkcja();

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -175,9 +174,8 @@ namespace KomunikacjaZEDI.Tests
                 using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(
                     f =>
                     {
-                        // The file dialog: the file name box follows the "File name:" label.
-                        List<Control> vrtKontrolki = Odpowiedzi.Kontrolki(f).ToList();
-                        vrtKontrolki.OfType<ComboBox>().First().Text = vrtPlik;
+                        // The file dialog: its file name box is the editable combo box.
+                        Odpowiedzi.Kontrolki(f).OfType<ComboBox>().First(k => k.DropDownStyle == ComboBoxStyle.DropDown).Text = vrtPlik;
                         return Odpowiedzi.Nacisnij(f, "Open");
                     },
                     Odpowiedzi.Przycisk("OK")))

@@ -21,7 +21,6 @@ namespace elmeTia.Towar
         {
             ClientSize = new System.Drawing.Size(560, 380);
             StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
 
             Controls.Add(new Label { Text = "Szukaj:", Left = 8, Top = 11, Width = 50 });
             txtSzukaj.SetBounds(60, 8, 492, 20);
@@ -35,17 +34,13 @@ namespace elmeTia.Towar
             dgvTowary.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvTowary.MultiSelect = false;
             dgvTowary.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            dgvTowary.CellDoubleClick += delegate { btnOK_Click(null, null); };
 
             Button btnOK = new Button { Name = "btnOK", Text = "OK", Left = 302, Top = 346 };
             Button btnNowy = new Button { Name = "btnNowy", Text = "Nowy towar", Left = 8, Top = 346, Width = 90 };
             Button btnAnuluj = new Button { Name = "btnAnuluj", Text = "Anuluj", Left = 390, Top = 346, DialogResult = DialogResult.Cancel };
             btnOK.Click += btnOK_Click;
             btnNowy.Click += delegate { DialogResult = DialogResult.Yes; };
-            foreach (Button vrlPrzycisk in new[] { btnOK, btnAnuluj })
-            {
-                vrlPrzycisk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            }
+            btnOK.Anchor = btnAnuluj.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnNowy.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             Controls.AddRange(new Control[] { txtSzukaj, dgvTowary, btnOK, btnNowy, btnAnuluj });
             CancelButton = btnAnuluj;
