@@ -414,7 +414,6 @@ namespace DevExpress.XtraEditors
             {
                 vrcIndeks = value >= 0 && value < Properties.Items.Count ? value : -1;
                 EditValue = vrcIndeks >= 0 ? Properties.Items[vrcIndeks].Value : null;
-                Pokaz();
             }
         }
 

@@ -25,14 +25,7 @@ namespace KomunikacjaZEDI.Tests
 
             public Serwery()
             {
-                Ui.Uruchom(() =>
-                {
-                    elmeTia.Cl_Polecenie vrtPolecenie = new elmeTia.Cl_Polecenie(Baza.CiagPolaczenia);
-                    foreach (string vrdPlik in elmeTia.Cl_Wspolna.vrsPliki)
-                    {
-                        vrtPolecenie.Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vrdPlik)), System.Data.CommandType.Text, false);
-                    }
-                });
+                Baza.ZalozDodatek();
             }
 
             public void Dispose()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
 using DevExpress.XtraNavBar;
 using elmeTia;
 using elmeTia.Administracja;
@@ -37,11 +35,7 @@ namespace KomunikacjaZEDI.Tests
             }
             Ui.Uruchom(() =>
             {
-                Cl_Polecenie vrtPolecenie = new Cl_Polecenie(vrcBaza.CiagPolaczenia);
-                foreach (string vrdPlik in Cl_Wspolna.vrsPliki)
-                {
-                    vrtPolecenie.Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vrdPlik)), CommandType.Text, false);
-                }
+                vrcBaza.ZalozDodatek();
                 Cl_Parametr vrtParametr = new Cl_Parametr();
                 vrtParametr.Zaladuj();
                 vrtParametr.Aktualizuj("KF", vrcKF, vrtParametr.Pobierz("KF").Opis, true);
@@ -92,7 +86,7 @@ namespace KomunikacjaZEDI.Tests
         private static string[] Pasek(Control vrpOkno, string vrpPozycja)
         {
             return Paski(vrpOkno).Single(p => p.Items.Cast<ToolStripItem>().Any(e => e.Text == vrpPozycja))
-                .Items.Cast<ToolStripItem>().Where(e => !(e is ToolStripSeparator)).Select(e => e.Text).ToArray();
+                .Items.Cast<ToolStripItem>().Where(e => !(e is ToolStripSeparator)).Select(e => e.Text ?? "").ToArray();
         }
 
         /// <summary>Clicks a bar item, through its sub-menus: ("Program", "Zamknij").</summary>
@@ -233,7 +227,7 @@ namespace KomunikacjaZEDI.Tests
                     Sprawdz(vrtOdpowiedzi);
                     Assert.StartsWith("Kreator wariantów", vrtOdpowiedzi.Teksty.Single());
 
-                    ToolStripDropDownItem vrtWarianty = (ToolStripDropDownItem)Paski(vrtOkno).SelectMany(p => p.Items.Cast<ToolStripItem>()).Single(e => e.Text.StartsWith("Wariant ("));
+                    ToolStripDropDownItem vrtWarianty = (ToolStripDropDownItem)Paski(vrtOkno).SelectMany(p => p.Items.Cast<ToolStripItem>()).Single(e => e.Text == "Wariant (Mój)");
                     Assert.Equal(new[] { "Mój" }, vrtWarianty.DropDownItems.Cast<ToolStripItem>().Select(e => e.Text));
                     // Merged again after the editor: still once.
                     Assert.Equal(new[] { "elmeTia", "Eksportuj", "Wyślij na ftp", "Wyczyść" }, Pasek(vrtOkno, "elmeTia"));
@@ -309,9 +303,8 @@ namespace KomunikacjaZEDI.Tests
                     Application.DoEvents();
                     // Opened on today's orders: none in the demo data.
                     Assert.Empty(Wiersze(vrtModul, "Numer"));
-                    DateEdit[] vrtDaty = Odpowiedzi.Kontrolki(vrtModul).OfType<DateEdit>().OrderBy(d => d.Name).ToArray();
-                    vrtDaty[1].DateTime = new DateTime(2024, 5, 20);
-                    vrtDaty[0].DateTime = new DateTime(2024, 5, 20, 23, 59, 59);
+                    Odpowiedzi.Kontrolki(vrtModul).OfType<DateEdit>().Single(d => d.Name == "frdatDataOd").DateTime = new DateTime(2024, 5, 20);
+                    Odpowiedzi.Kontrolki(vrtModul).OfType<DateEdit>().Single(d => d.Name == "frdatDataDo").DateTime = new DateTime(2024, 5, 20, 23, 59, 59);
                     Odpowiedzi.Kontrolki(vrtModul).OfType<SimpleButton>().Single(p => p.Text == "Filtruj").PerformClick();
                     vrpAkcja(vrtModul);
                 }

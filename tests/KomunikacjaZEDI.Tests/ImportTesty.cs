@@ -29,11 +29,7 @@ namespace KomunikacjaZEDI.Tests
         {
             Ui.Uruchom(() =>
             {
-                Cl_Polecenie vrtPolecenie = new Cl_Polecenie(vrcBaza.CiagPolaczenia);
-                foreach (string vrdPlik in Cl_Wspolna.vrsPliki)
-                {
-                    vrtPolecenie.Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vrdPlik)), CommandType.Text, false);
-                }
+                vrcBaza.ZalozDodatek();
                 Cl_Wspolna.vrsUzytkownikNazwa = "Szef";
                 Cl_Wspolna.vrsUzytkownikHaslo = "demo";
                 // The import reads "2.15" as "2,15": it runs on a Polish system, as the add-on's users do.

@@ -20,14 +20,7 @@ namespace KomunikacjaZEDI.Tests
 
         public ParametryTesty()
         {
-            Ui.Uruchom(() =>
-            {
-                Cl_Polecenie vrtPolecenie = new Cl_Polecenie(vrcBaza.CiagPolaczenia);
-                foreach (string vrdPlik in Cl_Wspolna.vrsPliki)
-                {
-                    vrtPolecenie.Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vrdPlik)), CommandType.Text, false);
-                }
-            });
+            vrcBaza.ZalozDodatek();
         }
 
         public void Dispose()

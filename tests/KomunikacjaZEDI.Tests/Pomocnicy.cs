@@ -269,6 +269,16 @@ namespace KomunikacjaZEDI.Tests
             UstawCiagPolaczenia(CiagPolaczenia);
         }
 
+        /// <summary>Runs the add-on's own scripts (beside the program) in the database, as company selection does.</summary>
+        public void ZalozDodatek()
+        {
+            elmeTia.Cl_Polecenie vrtPolecenie = new elmeTia.Cl_Polecenie(CiagPolaczenia);
+            foreach (string vrdPlik in elmeTia.Cl_Wspolna.vrsPliki)
+            {
+                vrtPolecenie.Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vrdPlik)), System.Data.CommandType.Text, false);
+            }
+        }
+
         /// <summary>Sets the connection string as the program reads it (config entry and Cl_Wspolna).</summary>
         public static void UstawCiagPolaczenia(string vrpCiag)
         {

@@ -27,11 +27,7 @@ namespace KomunikacjaZEDI.Tests
         {
             Ui.Uruchom(() =>
             {
-                Cl_Polecenie vrtPolecenie = new Cl_Polecenie(vrcBaza.CiagPolaczenia);
-                foreach (string vrdPlik in Cl_Wspolna.vrsPliki)
-                {
-                    vrtPolecenie.Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vrdPlik)), CommandType.Text, false);
-                }
+                vrcBaza.ZalozDodatek();
                 Cl_Wspolna.vrsUzytkownikId = 1;
             });
         }
