@@ -84,6 +84,41 @@ namespace KomunikacjaZEDI.Tests
         }
 
         [Fact]
+        public void Ustawienia_bez_wymaganych_pol_nie_zapisuja_a_odlozony_skutek_wymaga_potwierdzenia()
+        {
+            int vrtSkutek = -1;
+
+            Ui.Uruchom(() =>
+            {
+                using (Frm_Ustawienia vrtOkno = new Frm_Ustawienia())
+                using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(
+                    f =>
+                    {
+                        f.BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
+                        {
+                            Pole<ComboBoxEdit>(f, "frintSkutek").SelectedIndex = 1;
+                            vrtSkutek = Pole<ComboBoxEdit>(f, "frintSkutek").SelectedIndex;
+                            Pole<ButtonEdit>(f, "frtxtKatalogFaktura").Text = "";
+                            Odpowiedzi.Nacisnij(f, "Zapisz");
+                            Odpowiedzi.Nacisnij(f, "Anuluj");
+                        }));
+                        return true;
+                    },
+                    Odpowiedzi.Przycisk("Nie"),
+                    Odpowiedzi.Przycisk("OK")))
+                {
+                    Assert.Equal(System.Windows.Forms.DialogResult.Cancel, vrtOkno.ShowDialog());
+                    Assert.Contains("Niebieski Plus", vrtOdpowiedzi.Teksty[1]);
+                    Assert.Contains("Popraw odpowiednie pola!", vrtOdpowiedzi.Teksty[2]);
+                    Assert.Empty(vrtOdpowiedzi.Nieoczekiwane);
+                }
+            });
+
+            Assert.Equal(0, vrtSkutek);
+            Assert.Equal("", Wartosc("SELECT par_Wartosc FROM zzs_Parametr WHERE par_Symbol = @symbol", "KF"));
+        }
+
+        [Fact]
         public void Null_zostaje_w_bazie_jako_NULL_a_liczby_i_znaczniki_jako_tekst()
         {
             Cl_Parametr vrtParametry = new Cl_Parametr();
