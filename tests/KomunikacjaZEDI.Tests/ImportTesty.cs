@@ -77,7 +77,7 @@ namespace KomunikacjaZEDI.Tests
                     vrtOkno.Show();
                     Application.DoEvents();
                     BindingSource vrtLista = (BindingSource)Odpowiedzi.Kontrolki(vrtModul).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource;
-                    Assert.NotEqual(0, vrtLista.Count);
+                    Assert.NotEmpty(vrtLista);
                     foreach (DataRowView vrdWiersz in vrtLista)
                     {
                         vrdWiersz.Row["importuj"] = true;
