@@ -59,16 +59,9 @@ namespace KomunikacjaZEDI.DS_SubiektTableAdapters
     /// </summary>
     public class podmiotTableAdapter
     {
-        public bool ClearBeforeFill { get; set; }
-
-        public podmiotTableAdapter()
-        {
-            ClearBeforeFill = true;
-        }
-
         public int Fill(DS_Subiekt.podmiotDataTable vrpTabela)
         {
-            return Cl_Baza.Wypelnij(vrpTabela, ClearBeforeFill,
+            return Cl_Baza.Wypelnij(vrpTabela, true,
                 "SELECT COALESCE(a.adr_NazwaPelna, '') AS adr_NazwaPelna, COALESCE(a.adr_NIP, '') AS adr_NIP, COALESCE(a.adr_Adres, '') AS adr_Adres, " +
                 "COALESCE(a.adr_Miejscowosc, '') AS adr_Miejscowosc, COALESCE(a.adr_Kod, '') AS adr_Kod, COALESCE(p.pa_KodPanstwaUE, '') AS pa_KodPanstwaUE " +
                 "FROM adr__Ewid a LEFT JOIN sl_Panstwo p ON p.pa_Id = a.adr_IdPanstwo WHERE a.adr_TypAdresu = 2 ORDER BY a.adr_Id");
@@ -108,16 +101,9 @@ namespace KomunikacjaZEDI.DS_SubiektTableAdapters
     /// </summary>
     public class dok_PozycjaTableAdapter
     {
-        public bool ClearBeforeFill { get; set; }
-
-        public dok_PozycjaTableAdapter()
-        {
-            ClearBeforeFill = true;
-        }
-
         public int Fill(DS_Subiekt.dok_PozycjaDataTable vrpTabela, int vrpDokId)
         {
-            return Cl_Baza.Wypelnij(vrpTabela, ClearBeforeFill,
+            return Cl_Baza.Wypelnij(vrpTabela, true,
                 "SELECT o.ob_Id, o.ob_DokHanId, COALESCE(t.tw_Nazwa, '') AS tw_Nazwa, COALESCE(t.tw_PodstKodKresk, '') AS tw_PodstKodKresk, " +
                 "COALESCE(t.tw_DostSymbol, '') AS tw_DostSymbol, o.ob_Ilosc, COALESCE(o.ob_Jm, '') AS ob_Jm, o.ob_CenaNetto, o.ob_Rabat " +
                 "FROM dok_Pozycja o JOIN tw__Towar t ON t.tw_Id = o.ob_TowId WHERE o.ob_DokHanId = @DokId ORDER BY o.ob_Lp, o.ob_Id",

@@ -37,7 +37,7 @@ namespace KomunikacjaZEDI.Administracja
             lstKatalogi = new ListBox { Name = "lstKatalogi", Location = new System.Drawing.Point(12, 40), Size = new System.Drawing.Size(371, 212) };
             btnOK = new Button { Name = "btnOK", Text = "OK", Location = new System.Drawing.Point(227, 260), Size = new System.Drawing.Size(75, 23) };
             btnAnuluj = new Button { Name = "btnAnuluj", Text = "Anuluj", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(308, 260), Size = new System.Drawing.Size(75, 23) };
-            btnPrzejdz.Click += (s, e) => Wczytaj(BezFtp(txtAdres.Text));
+            btnPrzejdz.Click += (s, e) => Wczytaj(Cl_KlientFTP.BezFtp(txtAdres.Text));
             lstKatalogi.DoubleClick += (s, e) => Wejdz();
             btnOK.Click += btnOK_Click;
             Controls.AddRange(new Control[] { txtAdres, btnPrzejdz, lstKatalogi, btnOK, btnAnuluj });
@@ -50,7 +50,7 @@ namespace KomunikacjaZEDI.Administracja
             AcceptButton = btnOK;
             CancelButton = btnAnuluj;
             Text = "Katalog na serwerze FTP";
-            Shown += (s, e) => Wczytaj(string.IsNullOrEmpty(Adres) ? BezFtp(Host) : BezFtp(Adres));
+            Shown += (s, e) => Wczytaj(Cl_KlientFTP.BezFtp(string.IsNullOrEmpty(Adres) ? Host : Adres));
         }
 
         /// <summary>
@@ -120,15 +120,9 @@ namespace KomunikacjaZEDI.Administracja
             else
             {
                 // The address field, as entered (with or without "ftp://") or as browsed to.
-                Sciezka = "ftp://" + BezFtp(txtAdres.Text).TrimEnd('/');
+                Sciezka = "ftp://" + Cl_KlientFTP.BezFtp(txtAdres.Text).TrimEnd('/');
             }
             DialogResult = DialogResult.OK;
-        }
-
-        private static string BezFtp(string vrpAdres)
-        {
-            string vrlAdres = (vrpAdres ?? "").Trim();
-            return vrlAdres.StartsWith("ftp://") ? vrlAdres.Remove(0, 6) : vrlAdres;
         }
     }
 }

@@ -184,7 +184,10 @@ namespace elmeTia
             throw new OperationCanceledException("Przerwano przesyłanie pliku.");
         }
 
-        private static string BezFtp(string vrpAdres)
+        /// <summary>
+        /// Adres bez przedrostka "ftp://" (także dla Frm_FtpDialog).
+        /// </summary>
+        internal static string BezFtp(string vrpAdres)
         {
             string vrlAdres = (vrpAdres ?? "").Trim();
             return vrlAdres.StartsWith("ftp://") ? vrlAdres.Remove(0, 6) : vrlAdres;

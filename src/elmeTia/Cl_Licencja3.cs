@@ -140,7 +140,7 @@ namespace elmeTia
         /// <summary>
         /// Pozwala wybrać plik licencji i kopiuje go tam, skąd czyta go Weryfikacja.
         /// </summary>
-        /// <param name="vrpSprawdz">Sprawdzić wybrany plik przed przyjęciem (nieprawidłowy nie zastępuje obecnego).</param>
+        /// <param name="vrpSprawdz">Sprawdzić wybrany plik przed przyjęciem (program zawsze sprawdza: nieprawidłowy nie zastępuje obecnego).</param>
         /// <param name="vrpKomunikat">Poinformować użytkownika o wczytaniu pliku.</param>
         public void ZmienPlikLicencji(bool vrpSprawdz, bool vrpKomunikat)
         {
@@ -152,14 +152,11 @@ namespace elmeTia
                 return;
             }
 
-            if (vrpSprawdz)
+            int vrtWynik = Sprawdz(vrtOkno.FileName);
+            if (vrtWynik != LicencjaOK)
             {
-                int vrtWynik = Sprawdz(vrtOkno.FileName);
-                if (vrtWynik != LicencjaOK)
-                {
-                    Cl_Wspolna.Blad("Wybrany plik nie jest prawidłową licencją programu dla tego podmiotu (kod " + vrtWynik + ").");
-                    return;
-                }
+                Cl_Wspolna.Blad("Wybrany plik nie jest prawidłową licencją programu dla tego podmiotu (kod " + vrtWynik + ").");
+                return;
             }
 
             File.Copy(vrtOkno.FileName, PlikLicencji, true);

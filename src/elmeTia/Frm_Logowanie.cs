@@ -14,15 +14,14 @@ namespace elmeTia
         private ComboBox cmbOperator;
         private TextBox txtHaslo;
 
-        /// <param name="vrpStart">Logowanie przy starcie programu: okno główne nie jest jeszcze widoczne,
-        /// więc okno pokazuje się na pasku zadań i na środku ekranu.</param>
+        /// <param name="vrpStart">Logowanie przy starcie programu (program loguje tylko wtedy): okno główne
+        /// nie jest jeszcze widoczne, więc okno pokazuje się na pasku zadań i na środku ekranu.</param>
         public Frm_Logowanie(bool vrpStart)
         {
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.ShowInTaskbar = vrpStart;
-            this.StartPosition = vrpStart ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.ClientSize = new Size(300, 125);
             this.Text = "Logowanie - " + Cl_Wspolna.vrsProgramNazwa;
 
@@ -48,21 +47,7 @@ namespace elmeTia
             txtHaslo.SetBounds(95, 45, 193, 20);
             this.Controls.Add(txtHaslo);
 
-            Button btnOK = new Button();
-            btnOK.Name = "btnOK";
-            btnOK.Text = "OK";
-            btnOK.SetBounds(132, 88, 75, 25);
-            btnOK.Click += btnOK_Click;
-            this.Controls.Add(btnOK);
-            this.AcceptButton = btnOK;
-
-            Button btnAnuluj = new Button();
-            btnAnuluj.Name = "btnAnuluj";
-            btnAnuluj.Text = "Anuluj";
-            btnAnuluj.SetBounds(213, 88, 75, 25);
-            btnAnuluj.DialogResult = DialogResult.Cancel;
-            this.Controls.Add(btnAnuluj);
-            this.CancelButton = btnAnuluj;
+            Frm_Start2.PrzyciskiOKAnuluj(this, 132, 88, btnOK_Click);
 
             // Operatorzy bazy podmiotu.
             DataTable vrtOperatorzy = new DataTable();

@@ -74,23 +74,31 @@ namespace elmeTia
             btnBazy.Click += delegate { PobierzBazy(); };
             this.Controls.Add(btnBazy);
 
+            PrzyciskiOKAnuluj(this, 172, 152, btnOK_Click);
+
+            this.Load += delegate { PobierzBazy(); };
+        }
+
+        /// <summary>
+        /// Przyciski "OK" (vrpOK; przycisk domyślny okna) i "Anuluj" (zamyka okno) obok siebie od punktu (vrpX, vrpY).
+        /// </summary>
+        internal static void PrzyciskiOKAnuluj(Form vrpOkno, int vrpX, int vrpY, EventHandler vrpOK)
+        {
             Button btnOK = new Button();
             btnOK.Name = "btnOK";
             btnOK.Text = "OK";
-            btnOK.SetBounds(172, 152, 75, 25);
-            btnOK.Click += btnOK_Click;
-            this.Controls.Add(btnOK);
-            this.AcceptButton = btnOK;
+            btnOK.SetBounds(vrpX, vrpY, 75, 25);
+            btnOK.Click += vrpOK;
+            vrpOkno.Controls.Add(btnOK);
+            vrpOkno.AcceptButton = btnOK;
 
             Button btnAnuluj = new Button();
             btnAnuluj.Name = "btnAnuluj";
             btnAnuluj.Text = "Anuluj";
-            btnAnuluj.SetBounds(253, 152, 75, 25);
+            btnAnuluj.SetBounds(vrpX + 81, vrpY, 75, 25);
             btnAnuluj.DialogResult = DialogResult.Cancel;
-            this.Controls.Add(btnAnuluj);
-            this.CancelButton = btnAnuluj;
-
-            this.Load += delegate { PobierzBazy(); };
+            vrpOkno.Controls.Add(btnAnuluj);
+            vrpOkno.CancelButton = btnAnuluj;
         }
 
         private TextBox Pole(string vrpEtykieta, string vrpNazwa, int vrpY, string vrpWartosc)

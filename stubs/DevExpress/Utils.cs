@@ -2,18 +2,17 @@
 // replacement built on plain WinForms, holding only what the program uses.
 using System;
 using System.Collections.ObjectModel;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum ToolTipType { Default, Standard, SuperTip }
+    public enum DefaultBoolean { Default, True }
+    public enum FormatType { None, Numeric }
+    public enum HorzAlignment { Default, Near, Center }
+    public enum VertAlignment { Default, Center }
+    public enum ToolTipType { Default, SuperTip }
     public enum ToolTipLocation { Default, Fixed }
 
     /// <summary>
@@ -79,7 +78,7 @@ namespace DevExpress.Utils
         }
     }
 
-    /// <summary>The images' art is missing: the collection keeps only their names.</summary>
+    /// <summary>The images' art is missing: the collection keeps nothing.</summary>
     public class ImageCollection : Component, ISupportInitialize
     {
         public ImageCollection() { }
@@ -97,12 +96,7 @@ namespace DevExpress.Utils
 
     public class Images
     {
-        private readonly Dictionary<int, string> vrcNazwy = new Dictionary<int, string>();
-
-        public void SetKeyName(int vrpIndeks, string vrpNazwa)
-        {
-            vrcNazwy[vrpIndeks] = vrpNazwa;
-        }
+        public void SetKeyName(int vrpIndeks, string vrpNazwa) { }
     }
 
     /// <summary>Shows hints in a WinForms ToolTip.</summary>

@@ -11,26 +11,16 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    [Flags] public enum BarCanDockStyle { Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    public enum BarDockStyle { None, Top, Bottom }
+    public enum BarCanDockStyle { Bottom }
     public enum BarItemLinkAlignment { Default, Left, Right }
     [Flags] public enum BarLinkUserDefines { None = 0, PaintStyle = 1, KeyTip = 2 }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarStaticItemSize { None, Content, Spring }
+    public enum BarItemPaintStyle { Standard, CaptionGlyph }
+    public enum BarStaticItemSize { None, Content }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class ItemClickEventArgs : EventArgs
-    {
-        public ItemClickEventArgs(BarItem vrpElement, BarItemLink vrpLacze)
-        {
-            Item = vrpElement;
-            Link = vrpLacze;
-        }
-
-        public BarItem Item { get; }
-        public BarItemLink Link { get; }
-    }
+    public class ItemClickEventArgs : EventArgs { }
 
     public class BarManager : Component, ISupportInitialize
     {
@@ -194,7 +184,7 @@ namespace DevExpress.XtraBars
         public int DockCol { get; set; }
         public int DockRow { get; set; }
         public BarOptions OptionsBar { get; } = new BarOptions();
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public Kolekcja<BarItemLink> ItemLinks { get; } = new Kolekcja<BarItemLink>();
         public LinksInfo LinksPersistInfo { get; }
 
         public bool Visible
@@ -251,7 +241,7 @@ namespace DevExpress.XtraBars
                     {
                         vrpCel.Add(new ToolStripSeparator());
                     }
-                    vrpCel.Add(vrdLacze.Item.Widok(vrdLacze, vrpMenu));
+                    vrpCel.Add(vrdLacze.Item.Widok(vrpMenu));
                 }
             }
         }
@@ -291,22 +281,12 @@ namespace DevExpress.XtraBars
         public bool Visible { get; }
     }
 
-    public class BarItemLinkCollection : Kolekcja<BarItemLink>
-    {
-        public BarItemLink Add(BarItem vrpElement)
-        {
-            BarItemLink vrtLacze = new BarItemLink(vrpElement, false, true);
-            Add(vrtLacze);
-            return vrtLacze;
-        }
-    }
-
     /// <summary>The designer's list of links; adding to it adds the links.</summary>
     public class LinksInfo
     {
-        private readonly BarItemLinkCollection vrcLacza;
+        private readonly Kolekcja<BarItemLink> vrcLacza;
 
-        internal LinksInfo(BarItemLinkCollection vrpLacza) { vrcLacza = vrpLacza; }
+        internal LinksInfo(Kolekcja<BarItemLink> vrpLacza) { vrcLacza = vrpLacza; }
 
         public void AddRange(LinkPersistInfo[] vrpLacza)
         {
@@ -375,21 +355,16 @@ namespace DevExpress.XtraBars
 
         public void PerformClick()
         {
-            Kliknij(null);
-        }
-
-        internal void Kliknij(BarItemLink vrpLacze)
-        {
             if (ItemClick != null)
             {
-                ItemClick(this, new ItemClickEventArgs(this, vrpLacze));
+                ItemClick(this, new ItemClickEventArgs());
             }
         }
 
-        /// <summary>Makes a WinForms item showing this item through the link (vrpMenu: inside a menu).</summary>
-        internal ToolStripItem Widok(BarItemLink vrpLacze, bool vrpMenu)
+        /// <summary>Makes a WinForms item showing this item (vrpMenu: inside a menu).</summary>
+        internal ToolStripItem Widok(bool vrpMenu)
         {
-            ToolStripItem vrtWidok = UtworzWidok(vrpLacze, vrpMenu);
+            ToolStripItem vrtWidok = UtworzWidok(vrpMenu);
             vrtWidok.Text = Caption;
             vrtWidok.ToolTipText = Hint;
             vrtWidok.Name = Name;
@@ -402,7 +377,7 @@ namespace DevExpress.XtraBars
             return vrtWidok;
         }
 
-        internal virtual ToolStripItem UtworzWidok(BarItemLink vrpLacze, bool vrpMenu)
+        internal virtual ToolStripItem UtworzWidok(bool vrpMenu)
         {
             return new ToolStripLabel();
         }
@@ -419,10 +394,10 @@ namespace DevExpress.XtraBars
             vrpMenedzer.Items.Add(this);
         }
 
-        internal override ToolStripItem UtworzWidok(BarItemLink vrpLacze, bool vrpMenu)
+        internal override ToolStripItem UtworzWidok(bool vrpMenu)
         {
             ToolStripItem vrtWidok = vrpMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            vrtWidok.Click += (s, e) => Kliknij(vrpLacze);
+            vrtWidok.Click += (s, e) => PerformClick();
             return vrtWidok;
         }
     }
@@ -433,7 +408,7 @@ namespace DevExpress.XtraBars
         public StringAlignment TextAlignment { get; set; }
         public int Width { get; set; }
 
-        internal override ToolStripItem UtworzWidok(BarItemLink vrpLacze, bool vrpMenu)
+        internal override ToolStripItem UtworzWidok(bool vrpMenu)
         {
             ToolStripLabel vrtWidok = new ToolStripLabel();
             if (AutoSize == BarStaticItemSize.None)
@@ -462,15 +437,15 @@ namespace DevExpress.XtraBars
             LinksPersistInfo = new LinksInfo(ItemLinks);
         }
 
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public Kolekcja<BarItemLink> ItemLinks { get; } = new Kolekcja<BarItemLink>();
         public LinksInfo LinksPersistInfo { get; }
 
-        public BarItemLink AddItem(BarItem vrpElement)
+        public void AddItem(BarItem vrpElement)
         {
-            return ItemLinks.Add(vrpElement);
+            ItemLinks.Add(new BarItemLink(vrpElement, false, true));
         }
 
-        internal override ToolStripItem UtworzWidok(BarItemLink vrpLacze, bool vrpMenu)
+        internal override ToolStripItem UtworzWidok(bool vrpMenu)
         {
             ToolStripDropDownItem vrtWidok = vrpMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
             Wypelnij(vrtWidok);

@@ -50,8 +50,7 @@ namespace DevExpress.XtraEditors
                 int vrtLewo = 12;
                 Icon vrtIkona = vrpIkona == MessageBoxIcon.Error ? SystemIcons.Error
                     : vrpIkona == MessageBoxIcon.Warning ? SystemIcons.Warning
-                    : vrpIkona == MessageBoxIcon.Question ? SystemIcons.Question
-                    : vrpIkona == MessageBoxIcon.Information ? SystemIcons.Information : null;
+                    : vrpIkona == MessageBoxIcon.Question ? SystemIcons.Question : null;
                 if (vrtIkona != null)
                 {
                     vrtOkno.Controls.Add(new PictureBox { Image = vrtIkona.ToBitmap(), Location = new Point(12, 12), Size = new Size(32, 32) });
@@ -547,15 +546,14 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Ellipsis, Combo }
+    public enum ButtonPredefines { Combo }
     public enum BorderStyles { Default, NoBorder }
 
+    /// <summary>Every button is shown as "..." whatever its kind.</summary>
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        public EditorButton(ButtonPredefines vrpRodzaj) { Kind = vrpRodzaj; }
-
-        public ButtonPredefines Kind { get; set; }
+        public EditorButton() { }
+        public EditorButton(ButtonPredefines vrpRodzaj) { }
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
@@ -579,17 +577,10 @@ namespace DevExpress.XtraEditors.Controls
         public string Description { get; set; }
     }
 
-    /// <summary>A column of a lookup's list; the list shows DisplayMember.</summary>
+    /// <summary>A column of a lookup's list; not shown: the list shows DisplayMember.</summary>
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo(string vrpPole, string vrpNaglowek, int vrpSzerokosc, FormatType vrpFormat, string vrpWzor, bool vrpWidoczna, HorzAlignment vrpWyrownanie)
-        {
-            FieldName = vrpPole;
-            Caption = vrpNaglowek;
-        }
-
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
+        public LookUpColumnInfo(string vrpPole, string vrpNaglowek, int vrpSzerokosc, FormatType vrpFormat, string vrpWzor, bool vrpWidoczna, HorzAlignment vrpWyrownanie) { }
     }
 }
 

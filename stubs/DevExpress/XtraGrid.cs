@@ -142,7 +142,7 @@ namespace DevExpress.XtraGrid
                 BindingContext[vrcZrodlo, vrcCzlonek].Position = e.RowIndex;
             }
             object vrtWartosc = vrcSiatka[e.ColumnIndex, e.RowIndex].Value;
-            ((GridView)vrcWidok).PodnosZmiane(new CellValueChangedEventArgs(e.RowIndex, vrtKolumna, !(vrtWartosc is bool && (bool)vrtWartosc)));
+            ((GridView)vrcWidok).PodnosZmiane(new CellValueChangedEventArgs(vrtKolumna, !(vrtWartosc is bool && (bool)vrtWartosc)));
         }
 
         /// <summary>Shows the data's current values again.</summary>
@@ -267,14 +267,12 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int vrpWiersz, GridColumn vrpKolumna, object vrpWartosc)
+        public CellValueChangedEventArgs(GridColumn vrpKolumna, object vrpWartosc)
         {
-            RowHandle = vrpWiersz;
             Column = vrpKolumna;
             Value = vrpWartosc;
         }
 
-        public int RowHandle { get; }
         public GridColumn Column { get; }
         public object Value { get; }
     }

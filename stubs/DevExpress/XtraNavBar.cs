@@ -10,17 +10,12 @@ using DevExpress.Utils;
 namespace DevExpress.XtraNavBar
 {
     public enum NavBarDragDrop { None, Default }
-    public enum NavBarImage { Default, Large, Small }
-    public enum NavBarGroupStyle { Default, LargeIconsList, LargeIconsText, SmallIconsList, SmallIconsText }
+    public enum NavBarImage { Default, Large }
+    public enum NavBarGroupStyle { Default, LargeIconsText }
 
     public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);
 
-    public class NavBarLinkEventArgs : EventArgs
-    {
-        public NavBarLinkEventArgs(NavBarItemLink vrpLacze) { Link = vrpLacze; }
-
-        public NavBarItemLink Link { get; }
-    }
+    public class NavBarLinkEventArgs : EventArgs { }
 
     public class NavBarItemLink
     {
@@ -37,11 +32,11 @@ namespace DevExpress.XtraNavBar
 
         public event NavBarLinkEventHandler LinkClicked;
 
-        internal void Kliknij(NavBarItemLink vrpLacze)
+        internal void Kliknij()
         {
             if (LinkClicked != null)
             {
-                LinkClicked(this, new NavBarLinkEventArgs(vrpLacze));
+                LinkClicked(this, new NavBarLinkEventArgs());
             }
         }
     }
@@ -99,7 +94,7 @@ namespace DevExpress.XtraNavBar
                     Button vrtPrzycisk = new Button { Text = vrtLacze.Item.Caption, Name = vrtLacze.Item.Name };
                     vrtPrzycisk.SetBounds(4, vrtGora, Width - 8, 28);
                     vrtPrzycisk.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-                    vrtPrzycisk.Click += (s, e) => vrtLacze.Item.Kliknij(vrtLacze);
+                    vrtPrzycisk.Click += (s, e) => vrtLacze.Item.Kliknij();
                     Controls.Add(vrtPrzycisk);
                     vrtGora += 30;
                 }

@@ -49,6 +49,7 @@ namespace InsERT
         readonly Subiekt vrcSubiekt;
         readonly int vrcTyp;
         readonly string vrcSymbol;
+        decimal vrcWartoscNetto;
 
         internal SuDokument(Subiekt vrpSubiekt, int vrpTyp, string vrpSymbol)
         {
@@ -70,7 +71,6 @@ namespace InsERT
         public SubiektDokumentStatusEnum StatusDokumentu { get; set; }
         public SuPozycje Pozycje { get; private set; }
 
-        public decimal WartoscNetto { get; private set; }
         public decimal WartoscBrutto { get; private set; }
 
         public decimal PlatnoscGotowkaKwota { get; set; }
@@ -87,12 +87,12 @@ namespace InsERT
         /// </summary>
         public void Przelicz()
         {
-            WartoscNetto = 0;
+            vrcWartoscNetto = 0;
             WartoscBrutto = 0;
             foreach (SuPozycja vrlPozycja in Pozycje.vrcLista)
             {
                 vrlPozycja.Przelicz();
-                WartoscNetto += vrlPozycja.vrcWartoscNetto;
+                vrcWartoscNetto += vrlPozycja.vrcWartoscNetto;
                 WartoscBrutto += vrlPozycja.vrcWartoscBrutto;
             }
             PlatnoscGotowkaKwota = Math.Max(0, WartoscBrutto - PlatnoscKartaKwota - PlatnoscRatyKwota - PlatnoscKredytKwota);
@@ -129,7 +129,7 @@ namespace InsERT
                     "@Id", vrlDokId, "@Typ", vrcTyp, "@Nr", vrlNr, "@NrPelny", vrcSymbol + " " + vrlNr + "/" + vrlRok,
                     "@NrOryg", NumerOryginalny, "@DataWyst", DataWystawienia, "@Platnik", KontrahentId,
                     "@Odbiorca", OdbiorcaId == 0 ? (object)null : OdbiorcaId, "@Status", (int)StatusDokumentu,
-                    "@Netto", WartoscNetto, "@Vat", WartoscBrutto - WartoscNetto, "@Brutto", WartoscBrutto,
+                    "@Netto", vrcWartoscNetto, "@Vat", WartoscBrutto - vrcWartoscNetto, "@Brutto", WartoscBrutto,
                     "@Gotowka", PlatnoscGotowkaKwota, "@Karta", PlatnoscKartaKwota, "@Kredyt", PlatnoscKredytKwota,
                     "@Raty", PlatnoscRatyKwota, "@KartaId", PlatnoscKartaId == 0 ? (object)null : PlatnoscKartaId,
                     "@KredytId", PlatnoscKredytId == 0 ? (object)null : PlatnoscKredytId);

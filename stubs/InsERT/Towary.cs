@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Windows.Forms;
 
 namespace InsERT
 {
@@ -62,7 +61,6 @@ namespace InsERT
     {
         readonly Subiekt vrcSubiekt;
         internal int vrcId;
-        Form vrcKarta;
 
         internal Towar(Subiekt vrpSubiekt)
         {
@@ -142,32 +140,21 @@ namespace InsERT
         }
 
         /// <summary>
-        /// Pokazuje kartę towaru: modalnie (false) do zapisu lub zamknięcia, albo bez blokady (true).
+        /// Pokazuje kartę towaru modalnie, do zapisu lub zamknięcia (program podaje vrpBezBlokady = false).
         /// </summary>
         public void Wyswietl(bool vrpBezBlokady)
         {
-            vrcKarta = new Frm_KartaTowaru(this);
-            if (vrpBezBlokady)
+            using (Frm_KartaTowaru vrlKarta = new Frm_KartaTowaru(this))
             {
-                vrcKarta.Show();
-            }
-            else
-            {
-                vrcKarta.ShowDialog();
-                vrcKarta.Dispose();
+                vrlKarta.ShowDialog();
             }
         }
 
         /// <summary>
-        /// Kończy edycję towaru: zamyka jego kartę, jeśli jeszcze jest otwarta.
+        /// Kończy edycję towaru; karta jest już zamknięta, gdy Wyswietl wraca.
         /// </summary>
         public void Zamknij()
         {
-            if (vrcKarta != null && !vrcKarta.IsDisposed)
-            {
-                vrcKarta.Close();
-            }
-            vrcKarta = null;
         }
     }
 

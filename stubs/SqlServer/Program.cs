@@ -1,7 +1,7 @@
 // Stands in for Microsoft SQL Server (TDS front end over SQLite).
 // dotnet SqlServer.dll --data DIR [--init SCRIPT.sql --database NAME] [--port PORT --user USER --password PASSWORD]
 //   DIR holds one SQLite file per database, NAME.db. --init makes DIR/NAME.db afresh and runs the T-SQL script in it
-//   (batches split by GO lines). With --port it then listens on 127.0.0.1:PORT for the SQL login USER/PASSWORD.
+//   (batches split by GO lines). With --port it then listens on the loopback address, port PORT, for the SQL login USER/PASSWORD.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -42,7 +42,7 @@ static class Program
         var vrlUst = new Ustawienia(a["user"], a["password"], vrlKatalog);
         var l = new TcpListener(IPAddress.Loopback, int.Parse(vrlPort));
         l.Start();
-        Console.WriteLine($"Listening on 127.0.0.1:{vrlPort}");
+        Console.WriteLine($"Listening on {IPAddress.Loopback}:{vrlPort}");
         while (true)
         {
             var k = l.AcceptTcpClient();

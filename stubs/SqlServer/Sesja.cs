@@ -15,7 +15,6 @@ class Sesja
     readonly Ustawienia vrcUst;
     readonly TdsStrumien vrcS;
     readonly Silnik vrcSilnik;
-    string vrcBazaLogowania;
 
     public Sesja(TcpClient vrpKlient, Ustawienia vrpUst)
     {
@@ -30,9 +29,8 @@ class Sesja
         {
             while (true)
             {
-                var d = vrcS.Czytaj(out byte vrlTyp, out byte vrlStatus);
+                var d = vrcS.Czytaj(out byte vrlTyp);
                 if (d == null) return;
-                if ((vrlStatus & 0x18) != 0 && vrcBazaLogowania != null && vrcSilnik.Baza != vrcBazaLogowania) vrcSilnik.Otworz(vrcBazaLogowania);
                 var w = new TdsPisarz();
                 switch (vrlTyp)
                 {
@@ -92,7 +90,6 @@ class Sesja
             w.Koniec(0xFD, 0x02, 0, 0);
             return false;
         }
-        vrcBazaLogowania = vrcSilnik.Baza;
         w.ZmianaSrodowiska(1, vrcSilnik.Baza, "master");
         w.ZmianaSrodowiska(7, TdsPisarz.Sortowanie, Array.Empty<byte>());
         w.ZmianaSrodowiska(2, "us_english", "");

@@ -29,7 +29,6 @@ class Silnik : IDisposable
                 ?? throw new BladSql(911, $"Database '{vrpNazwa}' does not exist. Make sure that the name is entered correctly.");
             vrlPlik = Path.Combine(vrcKatalog, vrlNazwa + ".db");
         }
-        vrcPol?.Dispose();
         vrcPol = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = vrlPlik ?? ":memory:", Pooling = false }.ToString());
         vrcPol.Open();
         Baza = vrlNazwa;
@@ -58,8 +57,7 @@ class Silnik : IDisposable
                 vrlTok.RemoveAt(3); vrlTok.InsertRange(3, c.War);
                 using (var vrlP = Polecenie(TSql.Tlumacz(vrlTok), vrlTok, zm))
                 {
-                    var vrlGalaz = Convert.ToInt64(vrlP.ExecuteScalar()) == 1 ? c.Tak : c.Nie;
-                    if (vrlGalaz != null) Wykonaj(vrlGalaz, zm, w, vrpPoziom);
+                    if (Convert.ToInt64(vrlP.ExecuteScalar()) == 1) Wykonaj(c.Tak, zm, w, vrpPoziom);
                 }
                 return;
             case Procedura p:
@@ -74,13 +72,7 @@ class Silnik : IDisposable
                 return;
         }
         var t = ((Prosta)vrpI).Toki;
-        if (t[0].Jest("USE") && t.Count > 1)
-        {
-            string vrlStara = Baza;
-            Otworz(t[1].T);
-            w.ZmianaSrodowiska(1, Baza, vrlStara);
-        }
-        else if (t[0].Jest("DROP") && t.Count > 2 && (t[1].Jest("PROC") || t[1].Jest("PROCEDURE")))
+        if (t[0].Jest("DROP") && t.Count > 2 && (t[1].Jest("PROC") || t[1].Jest("PROCEDURE")))
         {
             using var c = new SqliteCommand("DELETE FROM __procedury WHERE nazwa = @n", vrcPol);
             c.Parameters.AddWithValue("@n", t[^1].T);
@@ -96,7 +88,13 @@ class Silnik : IDisposable
         {
             Sql("DELETE FROM temp.sysdatabases");
             var vrlNazwy = vrcSystemowe.Concat(Bazy(vrcKatalog)).ToList();
-            for (int i = 0; i < vrlNazwy.Count; i++) Sql($"INSERT INTO temp.sysdatabases VALUES ('{vrlNazwy[i].Replace("'", "''")}', {i + 1})");
+            for (int i = 0; i < vrlNazwy.Count; i++)
+            {
+                using var vrlWstaw = new SqliteCommand("INSERT INTO temp.sysdatabases VALUES (@n, @i)", vrcPol);
+                vrlWstaw.Parameters.AddWithValue("@n", vrlNazwy[i]);
+                vrlWstaw.Parameters.AddWithValue("@i", i + 1);
+                vrlWstaw.ExecuteNonQuery();
+            }
         }
         var c = new SqliteCommand(vrpSql, vrcPol);
         foreach (var n in vrpToki.Where(x => x.R == Rodzaj.Slowo && x.T.StartsWith('@')).Select(x => x.T).Distinct())

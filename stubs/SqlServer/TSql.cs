@@ -14,12 +14,12 @@ record Tok(Rodzaj R, string T, int Od)
 
 abstract class Instrukcja { }
 class Prosta : Instrukcja { public List<Tok> Toki = new(); public string Pierwsze => Toki[0].U; }
-class Warunek : Instrukcja { public List<Tok> War = new(); public Instrukcja Tak, Nie; }
+class Warunek : Instrukcja { public List<Tok> War = new(); public Instrukcja Tak; }
 class Procedura : Instrukcja { public string Nazwa, Parametry, Cialo; }
 
 static class TSql
 {
-    static readonly HashSet<string> vrcPoczatki = new() { "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "DROP", "ALTER", "IF", "USE" };
+    static readonly HashSet<string> vrcPoczatki = new() { "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "DROP", "ALTER", "IF" };
     static readonly HashSet<string> vrcPrzedDalszym = new() { "ON", "UNION", "ALL", "EXCEPT", "INTERSECT", "AS", "(", "TABLE", "PROCEDURE", "PROC", "VIEW" };
     static readonly HashSet<string> vrcTypyTekstowe = new() { "CHAR", "VARCHAR", "NCHAR", "NVARCHAR" };
     public const string Teraz = "(strftime('%Y-%m-%d %H:%M:%f','now','localtime'))";
@@ -70,7 +70,7 @@ static class TSql
         return vrlL;
     }
 
-    /// <summary>The statements of one batch (T-SQL needs no semicolons between them): IF/ELSE and CREATE PROCEDURE kept as structure.</summary>
+    /// <summary>The statements of one batch (T-SQL needs no semicolons between them): IF and CREATE PROCEDURE kept as structure.</summary>
     public static List<Instrukcja> Podziel(string vrpTekst) { var p = new Parser { t = Tokeny(vrpTekst), src = vrpTekst }; return p.Lista(); }
 
     class Parser
@@ -101,8 +101,6 @@ static class TSql
                     w.War.Add(t[i]);
                 }
                 w.Tak = Jedna();
-                while (Jest(i, ";")) i++;
-                if (Jest(i, "ELSE")) { i++; w.Nie = Jedna(); }
                 return w;
             }
             if (Jest(i, "CREATE") && (Jest(i + 1, "PROC") || Jest(i + 1, "PROCEDURE")))
@@ -126,7 +124,7 @@ static class TSql
         {
             var s = new Prosta();
             s.Toki.Add(t[i++]);
-            int vrlGl = 0, vrlCase = 0;
+            int vrlGl = 0;
             bool vrlByloSelect = false;
             for (; i < t.Count; i++)
             {
@@ -137,10 +135,7 @@ static class TSql
                 else if (k.R == Rodzaj.Slowo && vrlGl == 0)
                 {
                     string u = k.U, vrlPoprz = t[i - 1].U;
-                    if (u == "CASE") vrlCase++;
-                    else if (u == "END" && vrlCase > 0) vrlCase--;
-                    else if (u == "ELSE" && vrlCase == 0) break;
-                    else if (vrcPoczatki.Contains(u) && !vrcPrzedDalszym.Contains(vrlPoprz) && !(u == "SELECT" && s.Pierwsze == "INSERT" && !vrlByloSelect)) break;
+                    if (vrcPoczatki.Contains(u) && !vrcPrzedDalszym.Contains(vrlPoprz) && !(u == "SELECT" && s.Pierwsze == "INSERT" && !vrlByloSelect)) break;
                     if (u == "SELECT" || u == "VALUES") vrlByloSelect = true;
                 }
                 s.Toki.Add(k);

@@ -12,17 +12,17 @@ class TdsStrumien
 
     public TdsStrumien(NetworkStream vrpStrumien) { vrcStrumien = vrpStrumien; }
 
-    /// <summary>One whole message; null when the client has gone. vrpStatus is the first packet's status.</summary>
-    public byte[] Czytaj(out byte vrpTyp, out byte vrpStatus)
+    /// <summary>One whole message; null when the client has gone. vrpTyp is the first packet's type.</summary>
+    public byte[] Czytaj(out byte vrpTyp)
     {
-        vrpTyp = 0; vrpStatus = 0;
+        vrpTyp = 0;
         var vrlDane = new MemoryStream();
         bool vrlPierwszy = true;
         while (true)
         {
             var vrlNaglowek = new byte[8];
             if (!CzytajDokladnie(vrlNaglowek)) return null;
-            if (vrlPierwszy) { vrpTyp = vrlNaglowek[0]; vrpStatus = vrlNaglowek[1]; vrlPierwszy = false; }
+            if (vrlPierwszy) { vrpTyp = vrlNaglowek[0]; vrlPierwszy = false; }
             var vrlTresc = new byte[((vrlNaglowek[2] << 8) | vrlNaglowek[3]) - 8];
             if (!CzytajDokladnie(vrlTresc)) return null;
             vrlDane.Write(vrlTresc);
@@ -42,7 +42,7 @@ class TdsStrumien
     }
 
     /// <summary>Sends vrpDane as a tabular result (type 4), in packets of the agreed size.</summary>
-    public void Wyslij(byte[] vrpDane, byte vrpTyp = 4)
+    public void Wyslij(byte[] vrpDane)
     {
         int vrlMax = RozmiarPakietu - 8, vrlId = 1;
         for (int vrlPoz = 0; ; vrlPoz += vrlMax)
@@ -50,7 +50,7 @@ class TdsStrumien
             int vrlIle = Math.Min(vrlMax, vrpDane.Length - vrlPoz);
             bool vrlOstatni = vrlPoz + vrlIle >= vrpDane.Length;
             int vrlDl = vrlIle + 8;
-            vrcStrumien.Write(new byte[] { vrpTyp, (byte)(vrlOstatni ? 1 : 0), (byte)(vrlDl >> 8), (byte)vrlDl, 0, 0, (byte)vrlId++, 0 });
+            vrcStrumien.Write(new byte[] { 4, (byte)(vrlOstatni ? 1 : 0), (byte)(vrlDl >> 8), (byte)vrlDl, 0, 0, (byte)vrlId++, 0 });
             vrcStrumien.Write(vrpDane, vrlPoz, vrlIle);
             if (vrlOstatni) break;
         }

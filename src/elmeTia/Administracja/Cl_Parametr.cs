@@ -7,13 +7,12 @@ namespace elmeTia.Administracja
 {
     /// <summary>
     /// Parametry programu z tabeli zzs_Parametr. Obiekt wczytany metodą Zaladuj przechowuje listę
-    /// parametrów; Pobierz zwraca pojedynczy parametr (Symbol, Wartosc, Opis).
+    /// parametrów; Pobierz zwraca pojedynczy parametr (Wartosc, Opis).
     /// </summary>
     public class Cl_Parametr
     {
         private Dictionary<string, Cl_Parametr> vrcParametry = new Dictionary<string, Cl_Parametr>(StringComparer.OrdinalIgnoreCase);
 
-        public string Symbol { get; private set; }
         /// <summary>
         /// Wartość jako tekst zapisany w bazie; NULL z bazy to DBNull.Value (ToString() daje "").
         /// </summary>
@@ -37,10 +36,9 @@ namespace elmeTia.Administracja
                     while (vrtCzytnik.Read())
                     {
                         Cl_Parametr vrtParametr = new Cl_Parametr();
-                        vrtParametr.Symbol = vrtCzytnik.GetString(0);
                         vrtParametr.Wartosc = vrtCzytnik.GetValue(1);
                         vrtParametr.Opis = vrtCzytnik.IsDBNull(2) ? null : vrtCzytnik.GetString(2);
-                        vrtParametry[vrtParametr.Symbol] = vrtParametr;
+                        vrtParametry[vrtCzytnik.GetString(0)] = vrtParametr;
                     }
                 }
             }
