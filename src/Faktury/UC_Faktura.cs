@@ -404,13 +404,9 @@ namespace KomunikacjaZEDI.Faktury
                                                             if (vrlTowarWybor.DialogResult == DialogResult.OK)//pobranie towaru i powiązanie
                                                             {
                                                                 vrlTowar = vrlTowaryManager.WczytajTowar(vrlTowarWybor.TowarID);
-                                                                // The product id is found again through its primary
-                                                                // barcode, not taken from the dialog's TowarID. A
-                                                                // product without a primary barcode therefore gives
-                                                                // an id of 0.
                                                                 vrlKodEan = vrlTowar.KodyKreskowe.Podstawowy.ToString();
 
-                                                                vrlTwId = Convert.ToInt32(vrcQA.PobierzIdTowaru(vrlKodEan));
+                                                                vrlTwId = vrlTowarWybor.TowarID;
 
                                                                 vrlTowar.Zapisz();
 
@@ -477,11 +473,8 @@ namespace KomunikacjaZEDI.Faktury
                                                                 }
                                                                 else//sprawdza czy towar jest blokowany na dokumencie do kupna
                                                                 {
-                                                                    // A new product's id can only be read once it has
-                                                                    // been saved, so its primary code is read back and
-                                                                    // looked up.
                                                                     vrlKodEan = vrlTowar.KodyKreskowe.Podstawowy.ToString();
-                                                                    vrlTwId = Convert.ToInt32(vrcQA.PobierzIdTowaru(vrlKodEan));
+                                                                    vrlTwId = Convert.ToInt32(vrlTowar.Identyfikator);
                                                                     vrlRaport.Append("Dodaje do bazy danych towar o  kodzie EAN: " + vrlKodEan + "(" + vrlTowar.Nazwa + ") (linia " + drItem.LineNumber + ").\r\n");
                                                                     // The product window is closed only after the code
                                                                     // and name have been read from it.
@@ -706,12 +699,9 @@ namespace KomunikacjaZEDI.Faktury
                                                                     }
                                                                 }
 
-                                                                // The lookup uses the primary code after any change.
-                                                                // If the user declined to set a primary code, the
-                                                                // code is "" and the lookup gives 0.
                                                                 vrlKodEan = vrlTowar.KodyKreskowe.Podstawowy.ToString();
 
-                                                                vrlTwId = Convert.ToInt32(vrcQA.PobierzIdTowaru(vrlKodEan));
+                                                                vrlTwId = vrlTowarWybor.TowarID;
 
                                                                 // Saving stores any barcode added above.
                                                                 vrlTowar.Zapisz();
@@ -1284,7 +1274,9 @@ namespace KomunikacjaZEDI.Faktury
                     try
                     {
                         // Each file is added to the same dataset. A file that cannot be read shows
-                        // a message and is skipped, and the other files still load.
+                        // a message and is skipped, and the other files still load: it is first read
+                        // on its own, so it throws before the shared dataset is touched.
+                        new _Document_Invoice().ReadXml(file.FullName, System.Data.XmlReadMode.IgnoreSchema);
                         _Document_Invoice.ReadXml(file.FullName, System.Data.XmlReadMode.IgnoreSchema);
 
                         foreach (_Document_Invoice._Invoice_HeaderRow drDH in _Document_Invoice._Invoice_Header.Rows)

@@ -64,13 +64,14 @@ namespace KomunikacjaZEDI.Tests
 
         /// <summary>
         /// Opens the invoice module, ticks every listed invoice and presses "Importuj", answering the
-        /// dialogs in order. Keeps the number of invoices listed afterwards.
+        /// dialogs in order (from the opening on). Keeps the number of invoices listed afterwards.
         /// </summary>
         private void Importuj(params Func<Form, bool>[] vrpKroki)
         {
             Ui.Uruchom(() =>
             {
                 using (Form vrtOkno = new Form())
+                using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(vrpKroki))
                 {
                     UC_Faktura vrtModul = new UC_Faktura { Dock = DockStyle.Fill };
                     vrtOkno.Controls.Add(vrtModul);
@@ -82,13 +83,10 @@ namespace KomunikacjaZEDI.Tests
                     {
                         vrdWiersz.Row["importuj"] = true;
                     }
-                    using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(vrpKroki))
-                    {
-                        Odpowiedzi.Kontrolki(vrtModul).OfType<ToolStrip>().SelectMany(p => p.Items.Cast<ToolStripItem>())
-                            .Single(e => e.Text == "Importuj").PerformClick();
-                        Assert.Empty(vrtOdpowiedzi.Nieoczekiwane);
-                        Assert.Equal(0, vrtOdpowiedzi.Pozostale);
-                    }
+                    Odpowiedzi.Kontrolki(vrtModul).OfType<ToolStrip>().SelectMany(p => p.Items.Cast<ToolStripItem>())
+                        .Single(e => e.Text == "Importuj").PerformClick();
+                    Assert.Empty(vrtOdpowiedzi.Nieoczekiwane);
+                    Assert.Equal(0, vrtOdpowiedzi.Pozostale);
                     vrcWierszePo = vrtLista.Count;
                 }
             });
@@ -295,6 +293,66 @@ namespace KomunikacjaZEDI.Tests
             Assert.Equal(2, vrtDokument["dok_PlatnikId"]);
             Assert.Equal(new object[] { 3, 10m, vrtTowar, 5m },
                 Tabela("SELECT ob_TowId, ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp").Rows.Cast<DataRow>().SelectMany(w => w.ItemArray));
+        }
+
+        /// <summary>
+        /// A line linked in the product dialog to an existing product without a primary barcode (one of two
+        /// such products): an unknown EAN becomes its primary code, an empty one is linked as it is. The
+        /// document line is the product the user picked.
+        /// </summary>
+        [Theory]
+        [InlineData("5908888000011")]
+        [InlineData("")]
+        public void PowiazanyTowarBezKodu_TrafiaNaDokument(string vrpEan)
+        {
+            Parametry("DodKK", true);
+            Tabela("UPDATE tw__Towar SET tw_PodstKodKresk = '' WHERE tw_Id IN (2, 5)");
+            Faktura("FV_55_2024.xml", "5908888000011", vrpEan);
+            Func<Form, bool> vrtWybor = f =>
+            {
+                Assert.Contains("Wybór towaru - Lampa sufitowa LED 18W EAN: " + vrpEan, Odpowiedzi.Tekst(f));
+                Odpowiedzi.Kontrolki(f).OfType<TextBox>().Single().Text = "LED 9W";
+                return Odpowiedzi.Nacisnij(f, "OK");
+            };
+
+            if (vrpEan == "")
+            {
+                Importuj(Okno("Parametry faktur", "OK"), Okno("Nie podano kodu EAN dla towaru \"Lampa sufitowa LED 18W\".", "Tak"), vrtWybor,
+                    Okno("Zakończono import faktur.", "OK"));
+            }
+            else
+            {
+                Importuj(Okno("Parametry faktur", "OK"), Okno("nie istnieje.", "Tak"), vrtWybor,
+                    Okno("Dodać kod EAN \"5908888000011\" jako podstawowy kod kreskowy towaru?", "Tak"), Okno("Zakończono import faktur.", "OK"));
+                Assert.Equal("5908888000011", Tabela("SELECT tw_PodstKodKresk FROM tw__Towar WHERE tw_Id = 5").Rows[0][0]);
+            }
+
+            DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { 3, 5 },
+                Tabela("SELECT ob_TowId FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp").Rows.Cast<DataRow>().Select(w => w[0]));
+        }
+
+        /// <summary>
+        /// A file cut off mid-way: its error is shown at each reading of KF and it is left in KF; the other
+        /// invoices keep their own supplier, lines and file.
+        /// </summary>
+        [Fact]
+        public void UszkodzonyPlik_PominietyAInneFakturyZachowujaSwojeDane()
+        {
+            Parametry("DodKK", true);
+            Faktura("FV_101_2024.xml");
+            Faktura("FV_55_2024.xml", "5908888000011", "5901234100052");
+            string vrtTresc = File.ReadAllText(Path.Combine(vrcKF, "FV_55_2024.xml")).Replace("FV 55/2024", "FV 1/2024");
+            File.WriteAllText(Path.Combine(vrcKF, "FV_1_2024.xml"), vrtTresc.Substring(0, vrtTresc.IndexOf("</Line>")));
+
+            Importuj(Odpowiedzi.Przycisk("OK"), Okno("Parametry faktur", "OK"), Okno("Zakończono import faktur.", "OK"), Odpowiedzi.Przycisk("OK"));
+
+            DataTable vrtDokumenty = Tabela("SELECT dok_Id, dok_NrPelnyOryg, dok_PlatnikId FROM dok__Dokument WHERE dok_Id > 4 ORDER BY dok_NrPelnyOryg");
+            Assert.Equal(new object[] { "FV 101/2024", 1, "FV 55/2024", 2 }, vrtDokumenty.Rows.Cast<DataRow>().SelectMany(w => new[] { w[1], w[2] }));
+            Assert.Equal(new object[] { 1, 3, 3, 5 }, vrtDokumenty.Rows.Cast<DataRow>().SelectMany(d =>
+                Tabela("SELECT ob_TowId FROM dok_Pozycja WHERE ob_DokHanId = " + d[0] + " ORDER BY ob_Lp").Rows.Cast<DataRow>().Select(w => w[0])));
+            Assert.Equal(new[] { "FV_1_2024.xml" }, Directory.GetFiles(vrcKF, "*.xml").Select(Path.GetFileName));
+            Assert.Equal(0, vrcWierszePo);
         }
     }
 }
