@@ -1151,6 +1151,14 @@ namespace KomunikacjaZEDI
                 {
                     frtxtAdresFtp.Text = vrcParametr1.Wartosc.ToString();
                 }
+                if ((vrcParametr1 = this.vrcParametr.Pobierz("EPU")) != null)
+                {
+                    frbitUsunPoEksporcie.EditValue = Convert.ToBoolean(vrcParametr1.Wartosc.ToString());
+                }
+                if ((vrcParametr1 = this.vrcParametr.Pobierz("IPU")) != null)
+                {
+                    frbitUsunPoImporcie.EditValue = Convert.ToBoolean(vrcParametr1.Wartosc.ToString());
+                }
                 if ((vrcParametr1 = this.vrcParametr.Pobierz("DodKK")) != null)
                 {
                     frbitSzukajPoDodatkowychKodachKreskowych.Checked = Convert.ToBoolean(vrcParametr1.Wartosc.ToString());

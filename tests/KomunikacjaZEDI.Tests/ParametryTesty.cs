@@ -49,6 +49,10 @@ namespace KomunikacjaZEDI.Tests
         {
             string vrtOpisBladTow = (string)Wartosc("SELECT par_Opis FROM zzs_Parametr WHERE par_Symbol = @symbol", "BladTow");
             string vrtKatalog = Srodowisko.NowyKatalog();
+            Cl_Parametr vrtParametry = new Cl_Parametr();
+            vrtParametry.Zaladuj();
+            vrtParametry.Aktualizuj("EPU", true, vrtParametry.Pobierz("EPU").Opis, true);
+            vrtParametry.Aktualizuj("IPU", true, vrtParametry.Pobierz("IPU").Opis, true);
 
             Ui.Uruchom(() =>
             {
@@ -81,6 +85,8 @@ namespace KomunikacjaZEDI.Tests
             Assert.Equal("GLN miejsca dostawy", Wartosc("SELECT par_Opis FROM zzs_Parametr WHERE par_Symbol = @symbol", "GLND"));
             Assert.Equal(vrtKatalog, Wartosc("SELECT par_Wartosc FROM zzs_Parametr WHERE par_Symbol = @symbol", "KF"));
             Assert.Equal("0", Wartosc("SELECT par_Wartosc FROM zzs_Parametr WHERE par_Symbol = @symbol", "SKUTEK"));
+            Assert.Equal("True", Wartosc("SELECT par_Wartosc FROM zzs_Parametr WHERE par_Symbol = @symbol", "EPU"));
+            Assert.Equal("True", Wartosc("SELECT par_Wartosc FROM zzs_Parametr WHERE par_Symbol = @symbol", "IPU"));
         }
 
         [Fact]
