@@ -44,6 +44,8 @@ namespace DevExpress.XtraGrid
         {
             vrcSiatka.CellClick += Siatka_CellClick;
             vrcSiatka.DataError += (s, e) => e.ThrowException = false;
+            // A width the user drags is kept in its GridColumn, without rebuilding the grid.
+            vrcSiatka.ColumnWidthChanged += (s, e) => ((GridColumn)e.Column.Tag).vrcSzerokosc = e.Column.Width;
             Controls.Add(vrcSiatka);
         }
 
@@ -357,7 +359,7 @@ namespace DevExpress.XtraGrid.Columns
     {
         private string vrcNaglowek;
         private string vrcPole;
-        private int vrcSzerokosc = 75;
+        internal int vrcSzerokosc = 75;
         private int vrcIndeks = -1;
         internal GridView Widok;
 

@@ -86,7 +86,9 @@ namespace KomunikacjaZEDI.Tests
                 Kolumna(vrtModul, "dok_NrPelny").Visible = false;
                 Kolumna(vrtModul, "adr_Nazwa").VisibleIndex = 0;
                 Kolumna(vrtModul, "eksportuj").VisibleIndex = 3;
-                Kolumna(vrtModul, "adr_Nazwa").Width = 250;
+                // The width is dragged in the shown grid, as a user does.
+                ((DataGridView)Pole<GridControl>(vrtModul, "grcZamowienia").Controls[0]).Columns.Cast<DataGridViewColumn>()
+                    .First(k => k.DataPropertyName == "adr_Nazwa").Width = 250;
 
                 using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(Edytor("=Mój", "Zapisz", "Ustaw domyślny", "Zamknij")))
                 {
