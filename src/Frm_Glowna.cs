@@ -120,7 +120,8 @@ namespace KomunikacjaZEDI
 
         /// <summary>
         /// Unmerges the menu before clearing, since the outgoing control has to still be in the
-        /// panel for its bars to be found.
+        /// panel for its bars to be found. The outgoing control is disposed unless the history
+        /// keeps it.
         /// </summary>
         private void PanelWyczysc()
         {
@@ -128,7 +129,13 @@ namespace KomunikacjaZEDI
             {
                 PodepnijPozycjeMenu(false);
 
+                UC_Obiekt vrtKontrolkaUsuwana = (UC_Obiekt)this.frmPanel.Controls[0];
                 this.frmPanel.Controls.Clear();
+
+                if (!this.vrcListaObiektow.Contains(vrtKontrolkaUsuwana))
+                {
+                    vrtKontrolkaUsuwana.Dispose();
+                }
             }
         }
 
@@ -238,6 +245,12 @@ namespace KomunikacjaZEDI
             // The title is rebuilt even when 0 is returned, so it always names the module that was
             // requested.
             this.Text = elmeTia.Cl_Wspolna.vrsProgramNazwa + " " + elmeTia.Cl_Wspolna.vrsWersja  + " - " +  vrpKontrolka.ModulNazwa;
+
+            // A module already shown stays, so the new copy that was not added is disposed.
+            if (vrtRezultat == 0)
+            {
+                vrpKontrolka.Dispose();
+            }
 
             return vrtRezultat;
         }

@@ -1187,10 +1187,10 @@ namespace KomunikacjaZEDI
             try
             {
                 // Validation runs before saving, so a form with empty required fields never
-                // reaches Zapisz or the restart question.
-                if (Kontrola() == true)
+                // reaches Zapisz or the restart question. A failed save has shown its error and
+                // leaves the dialog open.
+                if (Kontrola() == true && Zapisz() == true)
                 {
-                    Zapisz();
                     // The saved settings take effect only after a restart. Answering no closes the
                     // dialog with OK and leaves the running program as it is.
                     if (Cl_Wspolna.Pytanie("Ustawienia programu pomyślnie zapisano. Należy ponownie uruchomić program. Czy zrobić to teraz?") == true)
@@ -1234,7 +1234,11 @@ namespace KomunikacjaZEDI
             return true;
         }
 
-        private void Zapisz()
+        /// <summary>
+        /// Returns true once every parameter is saved, false when the check refuses the input or an
+        /// update throws.
+        /// </summary>
+        private Boolean Zapisz()
         {
             try
             {
@@ -1268,12 +1272,15 @@ namespace KomunikacjaZEDI
                     vrcParametr.Aktualizuj("IPU", frbitUsunPoImporcie.EditValue, vrcParametr.Pobierz("IPU").Opis, true);
                     
                     vrcParametr.Aktualizuj("DodKK", frbitSzukajPoDodatkowychKodachKreskowych.EditValue, vrcParametr.Pobierz("DodKK").Opis, true);
+                    return true;
                 }
             }
             catch (Exception exc)
             {
                 Cl_Wspolna.Blad(exc.Message);
             }
+
+            return false;
         }
 
         /// <summary>
@@ -1348,9 +1355,12 @@ namespace KomunikacjaZEDI
                 FtpDialog.Login = frtxtFtpLogin.Text;
                 FtpDialog.Haslo = frtxtFtpHaslo.Text;
 
-                if (FtpDialog.ShowDialog() == DialogResult.OK)
+                using (FtpDialog)
                 {
-                    return FtpDialog.Sciezka;
+                    if (FtpDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        return FtpDialog.Sciezka;
+                    }
                 }
             }
 
@@ -1418,14 +1428,15 @@ namespace KomunikacjaZEDI
 
                     if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        StreamReader streamReader = new StreamReader(openFileDialog.FileName);
+                        using (StreamReader streamReader = new StreamReader(openFileDialog.FileName))
+                        {
+                            Cl_Polecenie cl_Polecenie = new Cl_Polecenie(Settings.Default.ConnectionString);
+                            // The whole file is sent as one command text over the configured
+                            // connection string.
+                            cl_Polecenie.Wykonaj(streamReader.ReadToEnd(), System.Data.CommandType.Text, true);
 
-                        Cl_Polecenie cl_Polecenie = new Cl_Polecenie(Settings.Default.ConnectionString);
-                        // The whole file is sent as one command text over the configured
-                        // connection string.
-                        cl_Polecenie.Wykonaj(streamReader.ReadToEnd(), System.Data.CommandType.Text, true);
-
-                        streamReader.Close();
+                            streamReader.Close();
+                        }
                     }
                 }
             }

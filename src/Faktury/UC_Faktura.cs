@@ -105,6 +105,7 @@ namespace KomunikacjaZEDI.Faktury
                 vrcParametr.Zaladuj();
 
                 int vrlBlad = 0;
+                int vrlBladRazem = 0;
                 
                 //Sprawdza czy użytkownik ustawił poprawnie parametry
                 if (vrcParametr.Pobierz("KFZ") == null || vrcParametr.Pobierz("KFZ").Wartosc.ToString() == "" || vrcParametr.Pobierz("SKUTEK") == null)
@@ -167,9 +168,10 @@ namespace KomunikacjaZEDI.Faktury
                             {
                                 vrlCzySaZaznaczone = true;
                                 vrlRaport.Append("Rozpoczynam import faktury o numerze " + dr.InvoiceNumber + ". \r\n");
-                                // The error count is reset for each invoice. The save check at 783
-                                // and the message at 917 read the value left by the invoice
-                                // handled last.
+                                // The error count is reset for each invoice, for the save check
+                                // below; the errors of the invoices before are kept in
+                                // vrlBladRazem for the message at the end of the run.
+                                vrlBladRazem += vrlBlad;
                                 vrlBlad = 0;
 
                                 vrlKontrahentId = 0;
@@ -233,6 +235,7 @@ namespace KomunikacjaZEDI.Faktury
                                     {
                                         elmeTia.Cl_Wspolna.Ostrzezenie("Nie odnaleziono kontrahenta o numerze NIP: " + vrlKontrahentNip + ".");
                                         vrlRaport.Append("Nie odnaleziono kontrahenta o numerze NIP: " + vrlKontrahentNip + ".");
+                                        vrlBlad++;
                                         continue;
                                     }
 
@@ -271,11 +274,11 @@ namespace KomunikacjaZEDI.Faktury
                                                     vrlSql.Connection = vrlSqlLaczenie;
 
                                                     vrlSql.CommandType = System.Data.CommandType.Text;
-                                                    // The ILN is converted to an int before it goes into
-                                                    // the query. Text that is not a number throws. That
-                                                    // is caught at 249, and the invoice is then skipped
-                                                    // as "not found".
-                                                    vrlSql.CommandText = "SELECT ISNULL(kh_id, 0) AS Expr1 FROM kh__Kontrahent WHERE kh_REGON LIKE " + Convert.ToInt32(vrlKontrahentRegon);
+                                                    // The ILN goes into the query as text, so a 13-digit
+                                                    // ILN or a REGON with leading zeros is compared as it
+                                                    // stands in the file.
+                                                    vrlSql.CommandText = "SELECT ISNULL(kh_id, 0) AS Expr1 FROM kh__Kontrahent WHERE kh_REGON LIKE @kh_REGON";
+                                                    vrlSql.Parameters.AddWithValue("@kh_REGON", vrlKontrahentRegon);
 
                                                     vrlKontrahentId = Convert.ToInt32(vrlSql.ExecuteScalar());
                                                     break;
@@ -300,6 +303,7 @@ namespace KomunikacjaZEDI.Faktury
                                     {
                                         elmeTia.Cl_Wspolna.Ostrzezenie("Nie odnaleziono kontrahenta o numerze REGON: " + vrlKontrahentRegon + ".");
                                         vrlRaport.Append("Nie odnaleziono kontrahenta o numerze REGON: " + vrlKontrahentRegon + ".");
+                                        vrlBlad++;
                                         continue;
                                     }
                                     #endregion Sprawdzanie rodzaju ClientID
@@ -509,6 +513,8 @@ namespace KomunikacjaZEDI.Faktury
                                                         catch (Exception ex)
                                                         {
                                                             elmeTia.Cl_Wspolna.Blad(ex.Message);
+                                                            vrlBlad++;
+                                                            break;
                                                         }
                                                         finally
                                                         {
@@ -578,8 +584,8 @@ namespace KomunikacjaZEDI.Faktury
 
                                                     // A result of 0 means no product was found for this
                                                     // code, and the code then goes to the "missing
-                                                    // product" branch at 580. If the query fails, the id
-                                                    // also stays 0.
+                                                    // product" branch below. If the query fails, the line
+                                                    // is counted as an error.
                                                     vrlTwId = Convert.ToInt32(sprzedawca.ExecuteScalar());
 
 
@@ -587,6 +593,8 @@ namespace KomunikacjaZEDI.Faktury
                                                 catch (Exception ex)
                                                 {
                                                     elmeTia.Cl_Wspolna.Blad(ex.Message);
+                                                    vrlBlad++;
+                                                    break;
                                                 }
                                                 finally
                                                 {
@@ -626,6 +634,7 @@ namespace KomunikacjaZEDI.Faktury
                                                         catch (Exception ex)
                                                         {
                                                             elmeTia.Cl_Wspolna.Blad(ex.Message);
+                                                            vrlBlad++;
                                                         }
                                                         finally
                                                         {
@@ -801,6 +810,7 @@ namespace KomunikacjaZEDI.Faktury
                                                         catch (Exception ex)
                                                         {
                                                             elmeTia.Cl_Wspolna.Blad(ex.Message);
+                                                            vrlBlad++;
                                                         }
                                                         finally
                                                         {
@@ -967,6 +977,7 @@ namespace KomunikacjaZEDI.Faktury
                 catch (Exception ex)
                 {
                     elmeTia.Cl_Wspolna.Blad(ex.Message);
+                    vrlBlad++;
                 }
                 finally
                 {
@@ -1042,7 +1053,7 @@ namespace KomunikacjaZEDI.Faktury
                 vrlStreamRaport.Close();
 
                 
-                if (vrlBlad == 0)
+                if (vrlBlad + vrlBladRazem == 0)
                 {
                     elmeTia.Cl_Wspolna.Komunikat("Zakończono import faktur.");
                 }
@@ -1198,12 +1209,12 @@ namespace KomunikacjaZEDI.Faktury
         {
             vrcParametr.Zaladuj();
 
-            // All four FTP settings must be filled before the transfer form opens. An empty value
-            // sends the user to the settings form instead.
-            if (string.IsNullOrEmpty(vrcParametr.Pobierz("FTKF").Wartosc.ToString())
-                || string.IsNullOrEmpty(vrcParametr.Pobierz("LOG").Wartosc.ToString())
-                || string.IsNullOrEmpty(vrcParametr.Pobierz("HAS").Wartosc.ToString())
-                || string.IsNullOrEmpty(vrcParametr.Pobierz("ADFT").Wartosc.ToString()))
+            // All four FTP settings must exist and be filled before the transfer form opens. A
+            // missing or empty value sends the user to the settings form instead.
+            if (vrcParametr.Pobierz("FTKF") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("FTKF").Wartosc.ToString())
+                || vrcParametr.Pobierz("LOG") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("LOG").Wartosc.ToString())
+                || vrcParametr.Pobierz("HAS") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("HAS").Wartosc.ToString())
+                || vrcParametr.Pobierz("ADFT") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("ADFT").Wartosc.ToString()))
             {
                 if (elmeTia.Cl_Wspolna.Pytanie("Nie ustawiono poprawnie parametrów aplikacji. Czy zrobić to teraz?"))
                 {

@@ -86,6 +86,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                         // the export stops before any file is written, even for orders already
                         // gathered.
                         if (vrcParametr.Pobierz("GLND") == null || vrcParametr.Pobierz("GLND").Wartosc.ToString() == "") {
+                            this.Cursor = Cursors.Default;
                             if (Cl_Wspolna.Pytanie("Nie ustawiono poprawnie parametrów aplikacji. Czy zrobić to teraz?")) {
                                 Frm_Ustawienia frm = new Frm_Ustawienia();
                                 frm.ShowDialog();
@@ -161,6 +162,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                 }
             } catch (Exception e2) {
                 Cl_Wspolna.Blad(e2.Message);
+                this.Cursor = Cursors.Default;
                 return;
             }
             
@@ -171,10 +173,11 @@ namespace KomunikacjaZEDI.Zamowienia {
                 // The file name is the folder from KZ plus the order number, with '/' and ' '
                 // replaced by '_'. For example, "ZD 12/2014" becomes "ZD_12_2014.xml". Orders that
                 // map to the same name overwrite each other, because append is false.
-                System.IO.StreamWriter myWriter = new System.IO.StreamWriter(
-                             vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + fakturaRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml", false, System.Text.Encoding.UTF8);
+                System.IO.StreamWriter myWriter = null;
                 try
                 {
+                    myWriter = new System.IO.StreamWriter(
+                             vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + fakturaRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml", false, System.Text.Encoding.UTF8);
                     //Utworzenie obiektu odpowiedzialnego za zapis
                     XmlTextWriter xmlWriter = new XmlTextWriter(myWriter);
 
@@ -440,10 +443,13 @@ namespace KomunikacjaZEDI.Zamowienia {
 
                 }  catch (Exception e3) {
                     // On a failure the half-written file is closed and deleted, so no partial
-                    // order is left in the folder. The loop then goes on to the next order.
-                    myWriter.Close();
-                    FileInfo fi = new FileInfo(vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + fakturaRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml");
-                    fi.Delete();
+                    // order is left in the folder. A file that could not be created is only
+                    // reported. The loop then goes on to the next order.
+                    if (myWriter != null) {
+                        myWriter.Close();
+                        FileInfo fi = new FileInfo(vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + fakturaRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml");
+                        fi.Delete();
+                    }
                     Cl_Wspolna.Blad(e3.Message);
                 }
                 
@@ -512,6 +518,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                 Odswiez();
             } catch (Exception e2) {
                 Cl_Wspolna.Blad(e2.Message);
+                this.Cursor = Cursors.Default;
             }
         }
 
@@ -539,12 +546,11 @@ namespace KomunikacjaZEDI.Zamowienia {
                 // screen opened are picked up.
                 vrcParametr.Zaladuj();
 
-                // Pobierz is not checked for null here as it is elsewhere. A missing key throws,
-                // and the outer catch reports it.
-                if (string.IsNullOrEmpty(vrcParametr.Pobierz("FTKZ").Wartosc.ToString()) ||
-                    string.IsNullOrEmpty(vrcParametr.Pobierz("LOG").Wartosc.ToString()) ||
-                    string.IsNullOrEmpty(vrcParametr.Pobierz("HAS").Wartosc.ToString()) ||
-                    string.IsNullOrEmpty(vrcParametr.Pobierz("ADFT").Wartosc.ToString()))
+                // A missing or empty FTP setting sends the user to the settings form.
+                if (vrcParametr.Pobierz("FTKZ") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("FTKZ").Wartosc.ToString()) ||
+                    vrcParametr.Pobierz("LOG") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("LOG").Wartosc.ToString()) ||
+                    vrcParametr.Pobierz("HAS") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("HAS").Wartosc.ToString()) ||
+                    vrcParametr.Pobierz("ADFT") == null || string.IsNullOrEmpty(vrcParametr.Pobierz("ADFT").Wartosc.ToString()))
                 {
                     if (Cl_Wspolna.Pytanie("Nie ustawiono poprawnie parametrów aplikacji. Czy zrobić to teraz?"))
                     {

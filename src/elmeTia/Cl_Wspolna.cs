@@ -121,8 +121,8 @@ namespace elmeTia
             {
                 SaveFileDialog vlPlikOkno = new SaveFileDialog();
                 vlPlikOkno.Filter = "Pliki CSV(*.csv)|*.csv|Wszystkie pliki(*.*)|*.*";
-                vlPlikOkno.ShowDialog();
                 vlPlikOkno.OverwritePrompt = false;
+                vlPlikOkno.ShowDialog();
                 String vlPlik = vlPlikOkno.FileName;
 
                 if(vlPlik.Length > 0)

@@ -110,6 +110,28 @@ namespace KomunikacjaZEDI.Tests
             Assert.Equal(new[] { "fv1.xml" }, NaSerwerze());
         }
 
+        /// <summary>FTP folders missing from the parameters table: both jobs offer Settings instead.</summary>
+        [Fact]
+        public void BrakParametrowFtp_PytanieOUstawienia()
+        {
+            using (SqlConnection vrtPolaczenie = new SqlConnection(vrcSerwery.Baza.CiagPolaczenia))
+            using (SqlCommand vrtPolecenie = new SqlCommand("DELETE FROM zzs_Parametr WHERE par_Symbol IN ('FTKF', 'FTKZ')", vrtPolaczenie))
+            {
+                vrtPolaczenie.Open();
+                vrtPolecenie.ExecuteNonQuery();
+            }
+            Func<Form, bool> vrtPytanie = f => Odpowiedzi.Tekst(f).Contains("Nie ustawiono poprawnie parametrów aplikacji.") && Odpowiedzi.Nacisnij(f, "Nie");
+            try
+            {
+                PobierzZFtp(vrtPytanie);
+                EksportNaFtp(vrtPytanie);
+            }
+            finally
+            {
+                vrcSerwery.Baza.ZalozDodatek();
+            }
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -136,6 +136,8 @@ namespace KomunikacjaZEDI.Tests
                     Nawigacja(vrtOkno, "Eksport zamówień");
                     Assert.IsType<UC_Zamowienie>(Panel(vrtOkno).Controls.Cast<Control>().Single());
                     Assert.Equal(vrtTytul + "Zamówienia", vrtOkno.Text);
+                    // No history: the module left is disposed.
+                    Assert.True(vrtFaktury.IsDisposed);
 
                     Kliknij(vrtOkno, "Komunikacja", "Import faktur");
                     Assert.IsType<UC_Faktura>(Panel(vrtOkno).Controls.Cast<Control>().Single());
@@ -321,19 +323,45 @@ namespace KomunikacjaZEDI.Tests
             });
         }
 
+        /// <summary>Ticks the first orders in the grid's check-box column, as a click does.</summary>
+        private static void Zaznacz(UC_Zamowienie vrpModul, int vrpIle)
+        {
+            DataGridView vrtSiatka = Odpowiedzi.Kontrolki(vrpModul).OfType<DataGridView>().Single();
+            MethodInfo vrtKlik = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            int vrtKolumna = vrtSiatka.Columns.Cast<DataGridViewColumn>().Single(k => k.HeaderText == "Eksportuj").Index;
+            for (int w = 0; w < vrpIle; w++)
+            {
+                vrtKlik.Invoke(vrtSiatka, new object[] { new DataGridViewCellEventArgs(vrtKolumna, w) });
+            }
+        }
+
+        /// <summary>KZ names a folder that is gone: the order is reported, the export ends and the cursor is back.</summary>
+        [Fact]
+        public void Eksport_zamowien_do_brakujacego_katalogu_zglasza_blad()
+        {
+            Cl_Parametr vrtParametr = new Cl_Parametr();
+            vrtParametr.Zaladuj();
+            vrtParametr.Aktualizuj("KZ", Path.Combine(vrcKZ, "brak"), vrtParametr.Pobierz("KZ").Opis, true);
+            Zamowienia(vrtModul =>
+            {
+                Zaznacz(vrtModul, 1);
+                using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(Odpowiedzi.Przycisk("OK"), Odpowiedzi.Przycisk("OK")))
+                {
+                    Kliknij(vrtModul, "Eksportuj");
+                    Sprawdz(vrtOdpowiedzi);
+                    Assert.Contains("brak", vrtOdpowiedzi.Teksty[0]);
+                    Assert.Contains("Zakończono eksport zamówień.", vrtOdpowiedzi.Teksty[1]);
+                }
+                Assert.Equal(Cursors.Default, vrtModul.Cursor);
+            });
+        }
+
         [Fact]
         public void Eksport_zamowien_jeden_plik_Document_Order_na_zaznaczone_zamowienie()
         {
             Zamowienia(vrtModul =>
             {
-                // Ticks both orders in the grid's check-box column, as a click does.
-                DataGridView vrtSiatka = Odpowiedzi.Kontrolki(vrtModul).OfType<DataGridView>().Single();
-                MethodInfo vrtKlik = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
-                int vrtKolumna = vrtSiatka.Columns.Cast<DataGridViewColumn>().Single(k => k.HeaderText == "Eksportuj").Index;
-                for (int w = 0; w < 2; w++)
-                {
-                    vrtKlik.Invoke(vrtSiatka, new object[] { new DataGridViewCellEventArgs(vrtKolumna, w) });
-                }
+                Zaznacz(vrtModul, 2);
                 using (Odpowiedzi vrtOdpowiedzi = new Odpowiedzi(Odpowiedzi.Przycisk("OK")))
                 {
                     Kliknij(vrtModul, "Eksportuj");

@@ -155,7 +155,7 @@ namespace KomunikacjaZEDI.Tests
             Faktura("FV_101_2024.xml", "525-123-45-60", "999-999-99-99");
 
             Importuj(Okno("Parametry faktur", "OK"), Okno("Nie odnaleziono kontrahenta o numerze NIP: 999-999-99-99.", "OK"),
-                Okno("Zakończono import faktur.", "OK"));
+                Okno("Podczas importu pojawiły się błędy.", "OK"));
 
             Assert.Equal(0, NoweDokumenty().Rows.Count);
             Assert.True(File.Exists(Path.Combine(vrcKF, "FV_101_2024.xml")));
@@ -213,7 +213,9 @@ namespace KomunikacjaZEDI.Tests
         public void PZvDostawcaPoRegonie()
         {
             Parametry("DokTyp", 1, "TypKon", 1);
-            Faktura("FV_101_2024.xml");
+            // A 13-digit ILN, as suppliers send it: too long for an int.
+            Tabela("UPDATE kh__Kontrahent SET kh_REGON = '5901234000024' WHERE kh_Id = 1");
+            Faktura("FV_101_2024.xml", "<ILN>141234562</ILN>", "<ILN>5901234000024</ILN>");
 
             Importuj(Okno("Parametry faktur", "OK"), Okno("Zakończono import faktur.", "OK"));
 
@@ -330,6 +332,53 @@ namespace KomunikacjaZEDI.Tests
             DataRow vrtDokument = NoweDokumenty().Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { 3, 5 },
                 Tabela("SELECT ob_TowId FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp").Rows.Cast<DataRow>().Select(w => w[0]));
+        }
+
+        /// <summary>
+        /// A line whose position can't be added (no quantity), for a product found by its EAN or picked for
+        /// a line without one: the line is an error, so the invoice is not saved and stays in KF.
+        /// </summary>
+        [Theory]
+        [InlineData("5901234100052")]
+        [InlineData("")]
+        public void PozycjaZBledem_FakturaNieZapisana(string vrpEan)
+        {
+            Parametry("DodKK", true);
+            Faktura("FV_55_2024.xml", "5908888000011", vrpEan);
+            string vrtPlik = Path.Combine(vrcKF, "FV_55_2024.xml");
+            File.WriteAllText(vrtPlik, File.ReadAllText(vrtPlik).Replace("<InvoiceQuantity>5.000</InvoiceQuantity>", "<InvoiceQuantity></InvoiceQuantity>"));
+            Func<Form, bool>[] vrtKoniec = { Odpowiedzi.Przycisk("OK"), Okno("Faktura o numerze FV 55/2024 nie została zaimportowana z powodu błędów.", "OK"),
+                Okno("Podczas importu pojawiły się błędy.", "OK") };
+
+            if (vrpEan == "")
+            {
+                Importuj(new[] { Okno("Parametry faktur", "OK"), Okno("Nie podano kodu EAN", "Tak"), f =>
+                {
+                    Odpowiedzi.Kontrolki(f).OfType<TextBox>().Single().Text = "LED 9W";
+                    return Odpowiedzi.Nacisnij(f, "OK");
+                } }.Concat(vrtKoniec).ToArray());
+            }
+            else
+            {
+                Importuj(new[] { Okno("Parametry faktur", "OK") }.Concat(vrtKoniec).ToArray());
+            }
+
+            Assert.Equal(0, NoweDokumenty().Rows.Count);
+            Assert.True(File.Exists(vrtPlik));
+        }
+
+        /// <summary>An invoice without its lines block ends the run with an error, and the end message says so.</summary>
+        [Fact]
+        public void FakturaBezPozycji_ImportKonczySieBledem()
+        {
+            Faktura("FV_101_2024.xml");
+            string vrtPlik = Path.Combine(vrcKF, "FV_101_2024.xml");
+            string vrtTresc = File.ReadAllText(vrtPlik);
+            File.WriteAllText(vrtPlik, vrtTresc.Remove(vrtTresc.IndexOf("<Invoice-Lines>"), vrtTresc.IndexOf("<Invoice-Summary>") - vrtTresc.IndexOf("<Invoice-Lines>")));
+
+            Importuj(Okno("Parametry faktur", "OK"), Odpowiedzi.Przycisk("OK"), Okno("Podczas importu pojawiły się błędy.", "OK"));
+
+            Assert.Equal(0, NoweDokumenty().Rows.Count);
         }
 
         /// <summary>
