@@ -194,7 +194,8 @@ namespace KomunikacjaZEDI.Faktury
                                         vrlRaport.Append("Przerwano import dokumentu o numerze " + dr.InvoiceNumber + " ponieważ występuje on już w bazie danych. \r\n");
                                         // break stops the whole loop, so this invoice and every
                                         // later checked invoice are left out. The continue
-                                        // statements at 208 and 266 skip only the current invoice.
+                                        // statements after the supplier lookups skip only the
+                                        // current invoice.
                                         break;
                                     }
                                     else
@@ -262,7 +263,7 @@ namespace KomunikacjaZEDI.Faktury
                                                 vrlKontrahentRegon = drSprzedawca.ILN;
 
                                                 // An empty ILN leaves the id at 0, which leads to
-                                                // the "not found" warning at 262.
+                                                // the "not found" warning below.
                                                 if (vrlKontrahentRegon.Equals(""))
                                                 {
                                                     break;
@@ -337,17 +338,17 @@ namespace KomunikacjaZEDI.Faktury
                                 #endregion Dodawanie do przyjęcia
 
                                 // Automatic recalculation is turned off while positions are added.
-                                // Przelicz at 752 must run before the payment amounts read
-                                // WartoscBrutto.
+                                // Przelicz, called once the positions are added, must run before
+                                // the payment amounts read WartoscBrutto.
                                 vrlSuDokument.AutoPrzeliczanie = false;
                                 vrlSuDokument.NumerOryginalny = dr.InvoiceNumber;
                                 vrlSuDokument.DataWystawienia = Convert.ToDateTime(dr.InvoiceDate);
                                 #region Ustawianie statusu dokumentu
                                 vrlRaport.Append("Ustawiam status dokumentu: " + dr.InvoiceNumber + ". \r\n");
                                 // Parameter SKUTEK must be 0, 1 or 2. Any other value leaves the
-                                // status that the document was created with. The check at 103
-                                // requires only that SKUTEK exists, not that it holds one of these
-                                // values.
+                                // status that the document was created with. The parameter check
+                                // at the start of Importuj requires only that SKUTEK exists, not
+                                // that it holds one of these values.
                                 if (Convert.ToInt32(vrcParametr.Pobierz("SKUTEK").Wartosc) == 0)//ustaw blokade na dokument
                                 {
                                     vrlSuDokument.StatusDokumentu = SubiektDokumentStatusEnum.gtaSubiektDokumentStatusZablokowany;
@@ -520,8 +521,8 @@ namespace KomunikacjaZEDI.Faktury
                                                         {
                                                             // COM wrappers for each line are released here, so
                                                             // the next line starts with null references. The
-                                                            // finally blocks at 852 rely on those nulls to avoid
-                                                            // releasing twice.
+                                                            // finally block of the whole import relies on those
+                                                            // nulls to avoid releasing twice.
                                                             if (vrlSuPozycja != null)
                                                             {
                                                                 Marshal.ReleaseComObject(vrlSuPozycja);
