@@ -566,28 +566,28 @@ namespace KomunikacjaZEDI.Faktury
                                                         vrlSqlLaczenie.Open();
                                                     }
 
-                                                    SqlCommand sprzedawca = new SqlCommand();
+                                                    SqlCommand vrlSql = new SqlCommand();
 
-                                                    sprzedawca.Connection = vrlSqlLaczenie;
+                                                    vrlSql.Connection = vrlSqlLaczenie;
 
-                                                    sprzedawca.CommandType = System.Data.CommandType.StoredProcedure;
+                                                    vrlSql.CommandType = System.Data.CommandType.StoredProcedure;
 
-                                                    sprzedawca.CommandText = "zzs_ie_TowarIdPobierz";
+                                                    vrlSql.CommandText = "zzs_ie_TowarIdPobierz";
 
-                                                    sprzedawca.Parameters.Add("@tw_PodstKodKresk", System.Data.SqlDbType.VarChar, 20);
-                                                    sprzedawca.Parameters.Add("@BracDodatkowe", System.Data.SqlDbType.Bit);
+                                                    vrlSql.Parameters.Add("@tw_PodstKodKresk", System.Data.SqlDbType.VarChar, 20);
+                                                    vrlSql.Parameters.Add("@BracDodatkowe", System.Data.SqlDbType.Bit);
 
-                                                    sprzedawca.Parameters["@tw_PodstKodKresk"].Value = vrlKodEan;
+                                                    vrlSql.Parameters["@tw_PodstKodKresk"].Value = vrlKodEan;
                                                     // Parameter DodKK is passed to the procedure as
                                                     // @BracDodatkowe, which decides whether additional
                                                     // barcodes are searched too.
-                                                    sprzedawca.Parameters["@BracDodatkowe"].Value = vrcParametr.Pobierz("DodKK").Wartosc;
+                                                    vrlSql.Parameters["@BracDodatkowe"].Value = vrcParametr.Pobierz("DodKK").Wartosc;
 
                                                     // A result of 0 means no product was found for this
                                                     // code, and the code then goes to the "missing
                                                     // product" branch below. If the query fails, the line
                                                     // is counted as an error.
-                                                    vrlTwId = Convert.ToInt32(sprzedawca.ExecuteScalar());
+                                                    vrlTwId = Convert.ToInt32(vrlSql.ExecuteScalar());
 
 
                                                 }
@@ -1278,10 +1278,10 @@ namespace KomunikacjaZEDI.Faktury
 
             try
             {
-                DirectoryInfo vrcDkatalog = new DirectoryInfo(vrcParametr.Pobierz("KF").Wartosc.ToString());
+                DirectoryInfo vrlKatalog = new DirectoryInfo(vrcParametr.Pobierz("KF").Wartosc.ToString());
                 _Document_Invoice.Clear();
 
-                foreach (FileInfo file in vrcDkatalog.GetFiles("*.xml"))
+                foreach (FileInfo file in vrlKatalog.GetFiles("*.xml"))
                 {
                     try
                     {
