@@ -313,7 +313,7 @@ namespace KomunikacjaZEDI.Zamowienia {
             this.grcZamowienia.TabIndex = 0;
             this.grcZamowienia.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.grvZamowienia});
-            this.grcZamowienia.Load += new System.EventHandler(this.grcFaktury_Load);
+            this.grcZamowienia.Load += new System.EventHandler(this.grcZamowienia_Load);
             // 
             // dokDokumentBindingSource1
             // 

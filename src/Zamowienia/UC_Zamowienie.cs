@@ -160,8 +160,8 @@ namespace KomunikacjaZEDI.Zamowienia {
                         ds_Zamowienie.zamowienie.AddzamowienieRow(zamowienieRow);
                     }
                 }
-            } catch (Exception e2) {
-                Cl_Wspolna.Blad(e2.Message);
+            } catch (Exception ex) {
+                Cl_Wspolna.Blad(ex.Message);
                 this.Cursor = Cursors.Default;
                 return;
             }
@@ -169,7 +169,7 @@ namespace KomunikacjaZEDI.Zamowienia {
 
 
             //Wykonanie pliku na podstawie DataSetu
-            foreach (DS_Zamowienie.zamowienieRow fakturaRow in ds_Zamowienie.zamowienie) {
+            foreach (DS_Zamowienie.zamowienieRow zamowienieRow in ds_Zamowienie.zamowienie) {
                 // The file name is the folder from KZ plus the order number, with '/' and ' '
                 // replaced by '_'. For example, "ZD 12/2014" becomes "ZD_12_2014.xml". Orders that
                 // map to the same name overwrite each other, because append is false.
@@ -177,7 +177,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                 try
                 {
                     myWriter = new System.IO.StreamWriter(
-                             vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + fakturaRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml", false, System.Text.Encoding.UTF8);
+                             vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + zamowienieRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml", false, System.Text.Encoding.UTF8);
                     //Utworzenie obiektu odpowiedzialnego za zapis
                     XmlTextWriter xmlWriter = new XmlTextWriter(myWriter);
 
@@ -192,11 +192,11 @@ namespace KomunikacjaZEDI.Zamowienia {
                     xmlWriter.WriteWhitespace("\r\n");
                     //Numer zamówienia
                     xmlWriter.WriteWhitespace("\t");
-                    xmlWriter.WriteElementString("OrderNumber", fakturaRow.za_nr_zam);
+                    xmlWriter.WriteElementString("OrderNumber", zamowienieRow.za_nr_zam);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Data zamówienia
                     xmlWriter.WriteWhitespace("\t");
-                    xmlWriter.WriteElementString("OrderDate", XmlConvert.ToString(fakturaRow.za_data_zam, "yyyy-MM-dd"));
+                    xmlWriter.WriteElementString("OrderDate", XmlConvert.ToString(zamowienieRow.za_data_zam, "yyyy-MM-dd"));
                     xmlWriter.WriteWhitespace("\r\n");
                     //Oczekiwana data dostawy
                     xmlWriter.WriteWhitespace("\t");
@@ -212,7 +212,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                     //Comment
 
                     xmlWriter.WriteWhitespace("\t");
-                    xmlWriter.WriteElementString("Remarks", fakturaRow.za_uwagi);
+                    xmlWriter.WriteElementString("Remarks", zamowienieRow.za_uwagi);
                     xmlWriter.WriteWhitespace("\r\n");
                
                     xmlWriter.WriteEndElement();
@@ -229,37 +229,37 @@ namespace KomunikacjaZEDI.Zamowienia {
                     
                     //GLN_Kupujacego
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("ILN", fakturaRow.za_gln_kupujacego);
+                    xmlWriter.WriteElementString("ILN", zamowienieRow.za_gln_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     xmlWriter.WriteWhitespace("\t\t");
                     //Nip
-                    xmlWriter.WriteElementString("TaxID", fakturaRow.za_nip_kupujacego);
+                    xmlWriter.WriteElementString("TaxID", zamowienieRow.za_nip_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
 
                     xmlWriter.WriteWhitespace("\t\t");
                     //Nazwa Firma
-                    xmlWriter.WriteElementString("Name", fakturaRow.za_nazwa_kupujacego);
+                    xmlWriter.WriteElementString("Name", zamowienieRow.za_nazwa_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Adres ulica
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("StreetAndNumber", fakturaRow.za_ulica_kupujacego);
+                    xmlWriter.WriteElementString("StreetAndNumber", zamowienieRow.za_ulica_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Adres miejscowosc
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("CityName", fakturaRow.za_miasto_kupujacego);
+                    xmlWriter.WriteElementString("CityName", zamowienieRow.za_miasto_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Kod pocztowy
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("PostCode", fakturaRow.za_kod_poczt_kup);
+                    xmlWriter.WriteElementString("PostCode", zamowienieRow.za_kod_poczt_kup);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Kod kraju
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("Country", fakturaRow.za_kraj_kupujacego);
+                    xmlWriter.WriteElementString("Country", zamowienieRow.za_kraj_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Informacje o KRS
-                    if (fakturaRow.za_krs_kupujacego != "  ") {
+                    if (zamowienieRow.za_krs_kupujacego != "  ") {
                         xmlWriter.WriteWhitespace("\t\t");
-                        xmlWriter.WriteElementString("CourtAndCapitalInformation", fakturaRow.za_krs_kupujacego);
+                        xmlWriter.WriteElementString("CourtAndCapitalInformation", zamowienieRow.za_krs_kupujacego);
                         xmlWriter.WriteWhitespace("\r\n");
                     }
 
@@ -272,27 +272,27 @@ namespace KomunikacjaZEDI.Zamowienia {
                     xmlWriter.WriteWhitespace("\r\n");
                     //GLN_Kupujacego
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("ILN", fakturaRow.za_gln_kupujacego);
+                    xmlWriter.WriteElementString("ILN", zamowienieRow.za_gln_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     xmlWriter.WriteWhitespace("\t\t");
                     //Nazwa Firma
-                    xmlWriter.WriteElementString("Name", fakturaRow.za_nazwa_kupujacego);
+                    xmlWriter.WriteElementString("Name", zamowienieRow.za_nazwa_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Adres ulica
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("StreetAndNumber", fakturaRow.za_ulica_kupujacego);
+                    xmlWriter.WriteElementString("StreetAndNumber", zamowienieRow.za_ulica_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Adres miejscowosc
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("CityName", fakturaRow.za_miasto_kupujacego);
+                    xmlWriter.WriteElementString("CityName", zamowienieRow.za_miasto_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Kod pocztowy
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("PostCode", fakturaRow.za_kod_poczt_kup);
+                    xmlWriter.WriteElementString("PostCode", zamowienieRow.za_kod_poczt_kup);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Kod kraju
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("Country", fakturaRow.za_kraj_kupujacego);
+                    xmlWriter.WriteElementString("Country", zamowienieRow.za_kraj_kupujacego);
                     xmlWriter.WriteWhitespace("\r\n");
 
                     xmlWriter.WriteWhitespace("\t");
@@ -306,31 +306,31 @@ namespace KomunikacjaZEDI.Zamowienia {
 
                     //GLN_Sprzedawcy
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("ILN", fakturaRow.za_gln_sprzedawcy);
+                    xmlWriter.WriteElementString("ILN", zamowienieRow.za_gln_sprzedawcy);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Nazwa Firma
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("Name", fakturaRow.za_nazwa_sprzedawcy);
+                    xmlWriter.WriteElementString("Name", zamowienieRow.za_nazwa_sprzedawcy);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Adres ulica
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("StreetAndNumber", fakturaRow.za_ulica_sprzedawcy);
+                    xmlWriter.WriteElementString("StreetAndNumber", zamowienieRow.za_ulica_sprzedawcy);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Adres miejscowosc
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("CityName", fakturaRow.za_miasto_sprzedawcy);
+                    xmlWriter.WriteElementString("CityName", zamowienieRow.za_miasto_sprzedawcy);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Kod pocztowy
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("PostCode", fakturaRow.za_kod_poczt_sprzed);
+                    xmlWriter.WriteElementString("PostCode", zamowienieRow.za_kod_poczt_sprzed);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Kod kraju
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("Country", fakturaRow.za_kraj_sprzedawcy);
+                    xmlWriter.WriteElementString("Country", zamowienieRow.za_kraj_sprzedawcy);
                     xmlWriter.WriteWhitespace("\r\n");
                     //Informacja od Kodzie sprzedającego wg klienta
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("CodeByBuyer", fakturaRow.za_kod_sprzed_wg_kup);
+                    xmlWriter.WriteElementString("CodeByBuyer", zamowienieRow.za_kod_sprzed_wg_kup);
                     xmlWriter.WriteWhitespace("\r\n");
 
                     xmlWriter.WriteWhitespace("\t");
@@ -342,7 +342,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                     xmlWriter.WriteWhitespace("\r\n");
                     //gln
                     xmlWriter.WriteWhitespace("\t\t");
-                    xmlWriter.WriteElementString("ILN", fakturaRow.za_gln_miejsca_dost);
+                    xmlWriter.WriteElementString("ILN", zamowienieRow.za_gln_miejsca_dost);
                     xmlWriter.WriteWhitespace("\r\n");
 
                     xmlWriter.WriteWhitespace("\t");
@@ -359,7 +359,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                         // Order lines for every exported order sit in one shared table, so each
                         // order picks out its own lines by za_id. Two orders that share a za_id
                         // would each get the other's lines in their file.
-                        if (zamowieniePozycjaRow.zp_za_id == fakturaRow.za_id) {
+                        if (zamowieniePozycjaRow.zp_za_id == zamowienieRow.za_id) {
                             xmlWriter.WriteWhitespace("\t");
                             xmlWriter.WriteStartElement("Line");
                             xmlWriter.WriteWhitespace("\r\n");
@@ -424,12 +424,12 @@ namespace KomunikacjaZEDI.Zamowienia {
                     xmlWriter.WriteStartElement("Order-Summary");
                     xmlWriter.WriteWhitespace("\r\n");
                     xmlWriter.WriteWhitespace("\t");
-                    xmlWriter.WriteElementString("TotalLines", XmlConvert.ToString(fakturaRow.za_ilosc_linii));
+                    xmlWriter.WriteElementString("TotalLines", XmlConvert.ToString(zamowienieRow.za_ilosc_linii));
                     xmlWriter.WriteWhitespace("\r\n");
                     xmlWriter.WriteWhitespace("\t");
                     // TotalOrderedAmount is the quantity total from sumaIlosci, not a value
                     // amount.
-                    xmlWriter.WriteElementString("TotalOrderedAmount", fakturaRow.za_suma_zam_ilosci.ToString("f3").Replace(",", "."));
+                    xmlWriter.WriteElementString("TotalOrderedAmount", zamowienieRow.za_suma_zam_ilosci.ToString("f3").Replace(",", "."));
                     xmlWriter.WriteWhitespace("\r\n");
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteWhitespace("\r\n");
@@ -441,16 +441,16 @@ namespace KomunikacjaZEDI.Zamowienia {
                     xmlWriter.Close();
                     myWriter.Close();
 
-                }  catch (Exception e3) {
+                }  catch (Exception ex) {
                     // On a failure the half-written file is closed and deleted, so no partial
                     // order is left in the folder. A file that could not be created is only
                     // reported. The loop then goes on to the next order.
                     if (myWriter != null) {
                         myWriter.Close();
-                        FileInfo fi = new FileInfo(vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + fakturaRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml");
+                        FileInfo fi = new FileInfo(vrcParametr.Pobierz("KZ").Wartosc.ToString() + "\\" + zamowienieRow.za_nr_zam.Replace("/", "_").Replace(' ', '_') + ".xml");
                         fi.Delete();
                     }
-                    Cl_Wspolna.Blad(e3.Message);
+                    Cl_Wspolna.Blad(ex.Message);
                 }
                 
             }
@@ -488,7 +488,7 @@ namespace KomunikacjaZEDI.Zamowienia {
             }
         }
 
-        private void grcFaktury_Load(object sender, EventArgs e) {
+        private void grcZamowienia_Load(object sender, EventArgs e) {
             // Orders are only loaded once the KZ export folder is set, even though loading itself
             // does not use it.
             if (vrcParametr.Pobierz("KZ") == null || vrcParametr.Pobierz("KZ").Wartosc.ToString() == "") {
@@ -503,8 +503,8 @@ namespace KomunikacjaZEDI.Zamowienia {
                 // With ClearBeforeFill set, this replaces the list, which also drops any ticks
                 // made earlier.
                 dok__DokumentTableAdapter.Fill(dS_Subiekt.dok__Dokument, frdatDataOd.DateTime, frdatDataDo.DateTime);
-            } catch (Exception e2) {
-                Cl_Wspolna.Blad(e2.Message);
+            } catch (Exception ex) {
+                Cl_Wspolna.Blad(ex.Message);
             }
             this.Cursor = Cursors.Default;
             Odswiez();
@@ -516,8 +516,8 @@ namespace KomunikacjaZEDI.Zamowienia {
                 dok__DokumentTableAdapter.Fill(dS_Subiekt.dok__Dokument, frdatDataOd.DateTime, frdatDataDo.DateTime);
                 this.Cursor = Cursors.Default;
                 Odswiez();
-            } catch (Exception e2) {
-                Cl_Wspolna.Blad(e2.Message);
+            } catch (Exception ex) {
+                Cl_Wspolna.Blad(ex.Message);
                 this.Cursor = Cursors.Default;
             }
         }
@@ -532,8 +532,8 @@ namespace KomunikacjaZEDI.Zamowienia {
                 frdatDataDo.DateTime = frdatDataOd.DateTime.AddDays(1).AddSeconds(-1);
 
                 Odswiez();
-            } catch (System.Exception e2) {
-                Cl_Wspolna.Blad(e2.Message);
+            } catch (System.Exception ex) {
+                Cl_Wspolna.Blad(ex.Message);
                 return;
             }
         }
@@ -561,13 +561,13 @@ namespace KomunikacjaZEDI.Zamowienia {
                 }
 
                 // The FTP form does the sending. This method only looks at its result.
-                KomunikacjaZEDI.Ftp.Frm_FTP frm2 = new KomunikacjaZEDI.Ftp.Frm_FTP(true);
-                if (frm2.ShowDialog() == DialogResult.Cancel)
+                KomunikacjaZEDI.Ftp.Frm_FTP frmFtp = new KomunikacjaZEDI.Ftp.Frm_FTP(true);
+                if (frmFtp.ShowDialog() == DialogResult.Cancel)
                 {
                     // A cancelled dialog is taken as a failure and reports the form's message.
-                    Cl_Wspolna.Blad(frm2.Komunikat);
+                    Cl_Wspolna.Blad(frmFtp.Komunikat);
                 }
-                else if (frm2.IloscBledow != 0)
+                else if (frmFtp.IloscBledow != 0)
                 {
                     try
                     {
@@ -577,7 +577,7 @@ namespace KomunikacjaZEDI.Zamowienia {
                         // The report is written in code page 1250, not in the UTF-8 used for the
                         // XML files.
                         StreamWriter pliktxt = new StreamWriter(raport, System.Text.Encoding.GetEncoding(1250));
-                        pliktxt.Write(frm2.Raport);
+                        pliktxt.Write(frmFtp.Raport);
                         pliktxt.Flush();
                         pliktxt.Close();
                         Cl_Wspolna.Blad("Błędy zostały zapisane w raporcie.");
