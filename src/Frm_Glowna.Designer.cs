@@ -187,7 +187,7 @@ namespace KomunikacjaZEDI
             this.mmiEksportZamowien.Caption = "Eksport zamówień";
             this.mmiEksportZamowien.Id = 29;
             this.mmiEksportZamowien.Name = "mmiEksportZamowien";
-            this.mmiEksportZamowien.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mmiImportZamowien_ItemClick);
+            this.mmiEksportZamowien.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mmiEksportZamowien_ItemClick);
             // 
             // barSubItem4
             // 

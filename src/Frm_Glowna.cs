@@ -386,7 +386,7 @@ namespace KomunikacjaZEDI
             this.PanelDodajObiekt(new KomunikacjaZEDI.Faktury.UC_Faktura(), false);
         }
 
-        private void mmiImportZamowien_ItemClick(object sender, ItemClickEventArgs e)
+        private void mmiEksportZamowien_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.PanelDodajObiekt(new Zamowienia.UC_Zamowienie(), false);
         }
