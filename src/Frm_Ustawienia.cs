@@ -247,7 +247,7 @@ namespace KomunikacjaZEDI
             this.btnZapisz.Size = new System.Drawing.Size(86, 23);
             this.btnZapisz.TabIndex = 1;
             this.btnZapisz.Text = "Zapisz";
-            this.btnZapisz.Click += new System.EventHandler(this.btnZamknij_Click);
+            this.btnZapisz.Click += new System.EventHandler(this.btnZapisz_Click);
             // 
             // btnWyjdz
             // 
@@ -1072,37 +1072,37 @@ namespace KomunikacjaZEDI
             // does not trigger the confirmation question in frintSkutek_EditValueChanged.
             vrcTrwaProces = true;
 
-            Cl_Parametr vrcParametr1;
+            Cl_Parametr vrlParametr;
 
             try
             {
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("KZ")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("KZ")) != null)
                 {
-                    frtxtKatalogZamowienie.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtKatalogZamowienie.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("KF")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("KF")) != null)
                 {
-                    frtxtKatalogFaktura.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtKatalogFaktura.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("KFZ")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("KFZ")) != null)
                 {
-                    frtxtKatalogFakturaZapim.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtKatalogFakturaZapim.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("GLND")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("GLND")) != null)
                 {
-                    frtxtGLNMiejscaDostawy.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtGLNMiejscaDostawy.Text = vrlParametr.Wartosc.ToString();
                 }
                 // The parameter holds the combo index as text. A missing parameter selects the
                 // first item, while a stored empty value leaves nothing selected, and Kontrola
                 // then refuses to save.
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("SKUTEK")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("SKUTEK")) != null)
                 {
-                    if (vrcParametr1.Wartosc.ToString() != "")
+                    if (vrlParametr.Wartosc.ToString() != "")
                     {
                         // A stored value such as "2" selects the third item. Text that is not a
                         // number throws and ends the whole load in the catch below, so later
                         // parameters stay unfilled.
-                        frintSkutek.SelectedIndex = Convert.ToInt32(vrcParametr1.Wartosc.ToString());
+                        frintSkutek.SelectedIndex = Convert.ToInt32(vrlParametr.Wartosc.ToString());
                     }
                     else
                     {
@@ -1113,55 +1113,55 @@ namespace KomunikacjaZEDI
                 {
                     frintSkutek.SelectedIndex = 0;
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("DokTyp")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("DokTyp")) != null)
                 {
                     // Stored as an index into the radio items, so 0 means the first item and 1 the
                     // second. Reordering the items changes the meaning of saved values.
-                    rbgTypDok.SelectedIndex = Convert.ToInt32(vrcParametr1.Wartosc.ToString());
+                    rbgTypDok.SelectedIndex = Convert.ToInt32(vrlParametr.Wartosc.ToString());
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("TypKon")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("TypKon")) != null)
                 {
                     // Same index scheme as the document type, 0 for the first item and 1 for the
                     // second.
-                    rbgTypKon.SelectedIndex = Convert.ToInt32(vrcParametr1.Wartosc.ToString());
+                    rbgTypKon.SelectedIndex = Convert.ToInt32(vrlParametr.Wartosc.ToString());
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("BladTow")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("BladTow")) != null)
                 {
                     // Convert.ToBoolean accepts only "True" or "False" in any letter case; other
                     // text throws into the catch below.
-                    frbitBlednyTowar.Checked = Convert.ToBoolean(vrcParametr1.Wartosc.ToString());
+                    frbitBlednyTowar.Checked = Convert.ToBoolean(vrlParametr.Wartosc.ToString());
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("LOG")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("LOG")) != null)
                 {
-                    frtxtFtpLogin.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtFtpLogin.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("HAS")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("HAS")) != null)
                 {
-                    frtxtFtpHaslo.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtFtpHaslo.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("FTKF")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("FTKF")) != null)
                 {
-                    frtxtFtpKatalogFaktura.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtFtpKatalogFaktura.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("FTKZ")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("FTKZ")) != null)
                 {
-                    frtxtFtpKatalogZamowienie.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtFtpKatalogZamowienie.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("ADFT")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("ADFT")) != null)
                 {
-                    frtxtAdresFtp.Text = vrcParametr1.Wartosc.ToString();
+                    frtxtAdresFtp.Text = vrlParametr.Wartosc.ToString();
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("EPU")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("EPU")) != null)
                 {
-                    frbitUsunPoEksporcie.EditValue = Convert.ToBoolean(vrcParametr1.Wartosc.ToString());
+                    frbitUsunPoEksporcie.EditValue = Convert.ToBoolean(vrlParametr.Wartosc.ToString());
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("IPU")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("IPU")) != null)
                 {
-                    frbitUsunPoImporcie.EditValue = Convert.ToBoolean(vrcParametr1.Wartosc.ToString());
+                    frbitUsunPoImporcie.EditValue = Convert.ToBoolean(vrlParametr.Wartosc.ToString());
                 }
-                if ((vrcParametr1 = this.vrcParametr.Pobierz("DodKK")) != null)
+                if ((vrlParametr = this.vrcParametr.Pobierz("DodKK")) != null)
                 {
-                    frbitSzukajPoDodatkowychKodachKreskowych.Checked = Convert.ToBoolean(vrcParametr1.Wartosc.ToString());
+                    frbitSzukajPoDodatkowychKodachKreskowych.Checked = Convert.ToBoolean(vrlParametr.Wartosc.ToString());
                 }
 
                 // Company and tax number are shown only when verification returns 0; any other
@@ -1182,7 +1182,7 @@ namespace KomunikacjaZEDI
             vrcTrwaProces = false;
         }
 
-        private void btnZamknij_Click(object sender, EventArgs e)
+        private void btnZapisz_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1456,20 +1456,20 @@ namespace KomunikacjaZEDI
 
         private void frtxtFtpKatalogZamowienie_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            string vrsKatalog = WybierzKatalog(frtxtFtpKatalogZamowienie.Text);
+            string vrlKatalog = WybierzKatalog(frtxtFtpKatalogZamowienie.Text);
             // Null means the picker was not confirmed; the field then keeps its old path.
-            if (vrsKatalog != null)
+            if (vrlKatalog != null)
             {
-                frtxtFtpKatalogZamowienie.Text = vrsKatalog;
+                frtxtFtpKatalogZamowienie.Text = vrlKatalog;
             }
         }
 
         private void frtxtFtpKatalogFaktura_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            string vrsKatalog = WybierzKatalog(frtxtFtpKatalogFaktura.Text);
-            if (vrsKatalog != null)
+            string vrlKatalog = WybierzKatalog(frtxtFtpKatalogFaktura.Text);
+            if (vrlKatalog != null)
             {
-                frtxtFtpKatalogFaktura.Text = vrsKatalog;
+                frtxtFtpKatalogFaktura.Text = vrlKatalog;
             }
         }
 
