@@ -23,7 +23,7 @@ namespace KomunikacjaZEDI.Ftp
         private string komunikat;
         private List<string> listaXML;
         private int liczbaPlikow;
-        private bool vrlPobierzWyslij;
+        private bool vrcPobierzWyslij;
         private elmeTia.Administracja.Cl_Parametr vrcPar;
         private int vrcBledy;
         private StringBuilder vrcRaport;
@@ -99,7 +99,7 @@ namespace KomunikacjaZEDI.Ftp
         public Frm_FTP(bool vrpPobierzWyslij)
         {
             InitializeComponent();
-            vrlPobierzWyslij = vrpPobierzWyslij;
+            vrcPobierzWyslij = vrpPobierzWyslij;
             vrcBledy = 0;
             vrcRaport = new StringBuilder();
         }
@@ -141,7 +141,7 @@ namespace KomunikacjaZEDI.Ftp
                 ftp = new elmeTia.Cl_KlientFTP(vrcPar.Pobierz("ADFT").Wartosc.ToString(), vrcPar.Pobierz("LOG").Wartosc.ToString(), vrcPar.Pobierz("HAS").Wartosc.ToString(), false);
                 ftp.DCompleted += new elmeTia.Cl_KlientFTP.DCompletedEventHandler(ftp_DCompleted);
                 ftp.DProgressChanged += new elmeTia.Cl_KlientFTP.DProgressChangedEventHandler(ftp_DProgressChanged);
-                if (vrlPobierzWyslij)
+                if (vrcPobierzWyslij)
                 {
                     DirectoryInfo di = new DirectoryInfo(vrcPar.Pobierz("KZ").Wartosc.ToString());
                     foreach (FileInfo fi in di.GetFiles("*.xml"))
@@ -197,7 +197,7 @@ namespace KomunikacjaZEDI.Ftp
 
         private void ZmienTekst(int licznik)
         {
-            if (vrlPobierzWyslij)
+            if (vrcPobierzWyslij)
             {
                 label1.Text = "Zapisywanie zamówien... (" + licznik.ToString() + " z " + liczbaPlikow.ToString() + ")";
             }
@@ -250,7 +250,7 @@ namespace KomunikacjaZEDI.Ftp
             try
             {
                 string plik = Convert.ToString(e.Argument);
-                if (vrlPobierzWyslij)
+                if (vrcPobierzWyslij)
                 {
                     ftp.WyslijSynchronicznie(plik, vrcPar.Pobierz("KZ").Wartosc.ToString() + @"\" + plik, worker, e);
                     // The local source is removed only if the upload call returned without an
