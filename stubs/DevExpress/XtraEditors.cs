@@ -203,9 +203,8 @@ namespace DevExpress.XtraEditors
             vrcPrzyciski.Clear();
             foreach (EditorButton vrdPrzycisk in Properties.Buttons)
             {
-                EditorButton vrtPrzycisk = vrdPrzycisk;
                 Button vrtWidok = new Button { Text = "...", Dock = DockStyle.Right, Width = 24 };
-                vrtWidok.Click += (s, e) => PerformClick(vrtPrzycisk);
+                vrtWidok.Click += (s, e) => PerformClick(vrdPrzycisk);
                 vrcPrzyciski.Add(vrtWidok);
                 Controls.Add(vrtWidok);
             }
@@ -312,12 +311,12 @@ namespace DevExpress.XtraEditors
             {
                 if (vrcObserwowana != null)
                 {
-                    vrcObserwowana.ListChanged -= Lista_ListChanged;
+                    vrcObserwowana.ListChanged -= Obserwowana_ListChanged;
                 }
                 vrcObserwowana = vrtWiersze as IBindingList;
                 if (vrcObserwowana != null)
                 {
-                    vrcObserwowana.ListChanged += Lista_ListChanged;
+                    vrcObserwowana.ListChanged += Obserwowana_ListChanged;
                 }
             }
             vrcLista.Items.Clear();
@@ -328,7 +327,7 @@ namespace DevExpress.XtraEditors
             Pokaz();
         }
 
-        private void Lista_ListChanged(object sender, ListChangedEventArgs e)
+        private void Obserwowana_ListChanged(object sender, ListChangedEventArgs e)
         {
             Zaladuj();
         }

@@ -90,11 +90,10 @@ namespace DevExpress.XtraNavBar
                 vrtGora += 26;
                 foreach (NavBarItemLink vrdLacze in vrdGrupa.ItemLinks)
                 {
-                    NavBarItemLink vrtLacze = vrdLacze;
-                    Button vrtPrzycisk = new Button { Text = vrtLacze.Item.Caption, Name = vrtLacze.Item.Name };
+                    Button vrtPrzycisk = new Button { Text = vrdLacze.Item.Caption, Name = vrdLacze.Item.Name };
                     vrtPrzycisk.SetBounds(4, vrtGora, Width - 8, 28);
                     vrtPrzycisk.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-                    vrtPrzycisk.Click += (s, e) => vrtLacze.Item.Kliknij();
+                    vrtPrzycisk.Click += (s, e) => vrdLacze.Item.Kliknij();
                     Controls.Add(vrtPrzycisk);
                     vrtGora += 30;
                 }

@@ -71,7 +71,7 @@ static class TSql
     }
 
     /// <summary>The statements of one batch (T-SQL needs no semicolons between them): IF and CREATE PROCEDURE kept as structure.</summary>
-    public static List<Instrukcja> Podziel(string vrpTekst) { var p = new Parser { t = Tokeny(vrpTekst), src = vrpTekst }; return p.Lista(); }
+    public static List<Instrukcja> Podziel(string vrpTekst) => new Parser { t = Tokeny(vrpTekst), src = vrpTekst }.Lista();
 
     class Parser
     {
