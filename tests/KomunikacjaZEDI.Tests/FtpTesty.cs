@@ -13,7 +13,7 @@ using Xunit;
 namespace KomunikacjaZEDI.Tests
 {
     /// <summary>
-    /// The FTP jobs against pyftpdlib: "Pobierz z ftp" (invoices), "Eksport na ftp" (orders) and the
+    /// The FTP jobs against pyftpdlib: "Pobierz z ftp" (invoices), "Wyślij na ftp" (orders) and the
     /// FTP folder buttons in Settings. Each test gets its own folder on the server and a local one.
     /// </summary>
     public class FtpTesty : IClassFixture<FtpTesty.Serwery>

@@ -136,7 +136,7 @@ namespace KomunikacjaZEDI.Tests
             Assert.Equal("FV 101/2024", vrtDokument["dok_NrPelnyOryg"]);
             Assert.Equal(new DateTime(2024, 5, 21), vrtDokument["dok_DataWyst"]);
             Assert.Equal(1, vrtDokument["dok_PlatnikId"]);
-            Assert.Equal(2, vrtDokument["dok_Status"]);
+            Assert.Equal((int)InsERT.SubiektDokumentStatusEnum.gtaSubiektDokumentStatusWszedl, vrtDokument["dok_Status"]);
             Assert.Equal(473.55m, vrtDokument["dok_WartBrutto"]);
             Assert.Equal(473.55m, vrtDokument["dok_KwGotowka"]);
             DataTable vrtPozycje = Tabela("SELECT ob_TowId, ob_Ilosc, ob_CenaNetto FROM dok_Pozycja WHERE ob_DokHanId = " + vrtDokument["dok_Id"] + " ORDER BY ob_Lp");
